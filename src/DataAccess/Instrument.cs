@@ -1,0 +1,260 @@
+using System;
+using System.ComponentModel;
+using Gartatia.Rebounder.Model;
+using Gartatia.Util.Logger;
+using Gartatia.Util.Helper;
+
+namespace Gartatia.Rebounder.DataAccess
+{
+    /// <summary>
+    /// Base instrument talking to the device over the shared serial port; model types supply the
+    /// table size and scaling.
+    /// </summary>
+    public class Instrument
+    {
+        protected SerialPortHelper _port = null;
+
+        /// <summary>
+        /// Receives the first row index of a pair and the raw 16-character reply.
+        /// </summary>
+        public delegate void ReadCurveDelegate(int addressNumber, string receiveMessage);
+        /// <summary>
+        /// Given the first row index of a pair, returns the hex text for two rows.
+        /// </summary>
+        public delegate string WriteCurveDelegate(int index);
+        public delegate void OnReceiveCompleteHandler();
+
+        public Instrument()
+        {
+            _port = SerialPortHelper.CreateInstance();
+        }
+
+
+        public int HexMultip { get; set; }
+
+        public int CurveColumnNumber { get; set; }
+        public int CurveRowCount { get; set; }
+        public int CurveColumnCount { get; set; }
+
+        /// <summary>
+        /// Raised once per row pair, also when the reply is rejected, so it can drive a progress
+        /// count.
+        /// </summary>
+        public event OnReceiveCompleteHandler ReadCurveComplete;
+        public event OnReceiveCompleteHandler WriteCurveComplete;
+        
+
+        /// <summary>
+        /// Connect serial port.
+        /// </summary>
+        public void Connect()
+        {
+            _port.Connect();
+        }
+
+        /// <summary>
+        /// Disconnect serial port
+        /// </summary>
+        public void Disconnect()
+        {
+            _port.Disconnect();
+        }
+
+        /// <summary>
+        /// Check instrument communication.
+        /// </summary>
+        public bool CheckPoint()
+        {
+            return _port.CheckPort();
+        }
+
+        /// <summary>
+        /// Sends "R\n" and parses the reply only when its length matches the fixed record;
+        /// otherwise an empty record is returned.
+        /// </summary>
+        public virtual InstrumentInfo ReadInstrumentInfo()
+        {
+            InstrumentInfo instrumentInfo = new InstrumentInfo();
+
+            string instruments = _port.Query("R\n");
+
+            if (!string.IsNullOrEmpty(instruments) && instruments.Length==instrumentInfo.Length)
+            {
+                instrumentInfo = BaseHelper.ParseFixedLengthString<InstrumentInfo>(instruments);
+
+                if (instrumentInfo != null && instrumentInfo.InstrumentModel != null)
+                {
+                    // Spaces are removed so the model can be used in curve file names.
+                    instrumentInfo.InstrumentModel = instrumentInfo.InstrumentModel.Trim().Replace(" ", "");
+                }
+
+                
+            }
+            else
+            {
+
+            }
+            return instrumentInfo;
+        }
+
+        /// <summary>
+        /// Read a certain part measurement from instrument
+        /// </summary>
+        public virtual InstrumentPartInfo ReadPart(string partName)
+        {
+            
+            return null;
+
+        }
+
+        public virtual bool WriteMeasurements()
+        {
+            
+
+            return true;
+            
+        }
+
+        
+
+        /// <summary>
+        /// Read strenth curve from instrument
+        /// </summary>
+        public virtual BindingList<StrengthCurve> ReadCurve(BindingList<StrengthCurve> curves, int? curveType)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Write strenth curve into instrument
+        /// </summary>
+        public virtual bool WriteCurve(BindingList<StrengthCurve> curves, int? curveType)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Selects the column with Q01, then reads it two rows at a time with Q04.
+        /// </summary>
+        public void ReadCurveLine(ReadCurveDelegate ReadCurveDelegate, int columnNumber)
+        {
+            string dataString1 = "Q01" + ToHex(Convert.ToDecimal(columnNumber)) + ToHex(0) + ToHex(0) + "\n";
+            string dataString2;
+            string monitorRecieveMessage = "";
+            monitorRecieveMessage = _port.Query(dataString1);
+            if (!string.IsNullOrEmpty(monitorRecieveMessage)
+                && monitorRecieveMessage.Contains("Q01"))
+            {
+                // Steps by two because each reply carries two rows: with 256 rows this makes 128
+                // queries for rows 0 to 254 paired with 1 to 255.
+                for (int i = 0; i < CurveRowCount - 1; i += 2)
+                {
+
+                    // The address counts in 2-row units times two, so rows 4 and 5 are requested
+                    // at address 8 = "0008".
+                    dataString2 = "Q04" + ToHex(i * 2) + ToHex(0) + ToHex(0) + "\n";
+
+                    monitorRecieveMessage = _port.Query(dataString2);
+
+                    // Replies of any length other than 16 are skipped, leaving those rows
+                    // unchanged.
+                    if (!string.IsNullOrEmpty(monitorRecieveMessage)
+                        && monitorRecieveMessage.Length == 16)
+                    {
+                        ReadCurveDelegate(i, monitorRecieveMessage);
+                    }
+                    if (ReadCurveComplete != null)
+                    {
+                        ReadCurveComplete();
+                    }
+                    
+                }
+            }
+        }
+
+        /// <summary>
+        /// Selects the column with Q01, writes row pairs with Q03, then ends with Q02 for the same
+        /// column.
+        /// </summary>
+        public bool WriteCurve(WriteCurveDelegate WriteCurveDelegate, int columnNumber)
+        {
+
+            string dataString1 = "Q01" + ToHex(Convert.ToDecimal(columnNumber)) + ToHex(0) + ToHex(0) + "\n";
+
+            string monitorRecieveMessage = "";
+
+            monitorRecieveMessage = _port.Query(dataString1);
+
+
+            if (!string.IsNullOrEmpty(monitorRecieveMessage) && monitorRecieveMessage.Contains("Q01"))
+            {
+                for (int i = 0; i < CurveRowCount - 1; i += 2)
+                {
+                    var writeCurveHex = WriteCurveDelegate(i);
+                    dataString1 = "Q03" + ToHex(i * 2) + writeCurveHex + "\n";
+
+                    monitorRecieveMessage = _port.Query(dataString1);
+
+                    if (!string.IsNullOrEmpty(monitorRecieveMessage)
+                        && monitorRecieveMessage.Length == 16)
+                    {
+                    }
+
+                    if (WriteCurveComplete != null)
+                    {
+                        WriteCurveComplete();
+                    }
+                }
+
+                dataString1 = "Q02" + ToHex(columnNumber) + ToHex(0) + ToHex(0) + "\n";
+
+                monitorRecieveMessage = _port.Query(dataString1);
+
+                // A null reply throws here.
+                if (monitorRecieveMessage.Contains("Q02"))
+                {
+                }
+            }
+
+            return true;
+        }
+
+        
+        /// <summary>
+        /// Rounds to a whole number and writes at least 4 uppercase hex digits, e.g. 352 gives
+        /// "0160"; values from 65536 up give more digits.
+        /// </summary>
+        public static string ToHex(decimal? input)
+        {
+            if (input != null)
+            {
+                return Convert.ToInt32(input).ToString("X4");
+            }
+            else
+            {
+                return null;
+            }
+            
+        }
+
+        /// <summary>
+        /// Parses hex text, e.g. "0160" gives 352; invalid hex throws.
+        /// </summary>
+        public static decimal? ToDecimal(string input)
+        {
+            return Convert.ToDecimal(Convert.ToInt32(input, 16));
+        }
+
+        /// <summary>
+        /// Expects a 12-digit timestamp; any parse failure returns null.
+        /// </summary>
+        public static DateTime? ToDateTime(string input)
+        {
+            try
+            {
+                return DateTime.ParseExact(input, "yyyyMMddHHmm", System.Globalization.CultureInfo.InvariantCulture);
+            }
+            catch { return null; }
+        }
+    }
+}

@@ -1,0 +1,200 @@
+using System;
+using System.Linq;
+using Gartatia.Rebounder.Communication;
+using Gartatia.Rebounder.Model;
+using Gartatia.Util.Logger;
+using System.Windows.Forms;
+using Gartatia.Rebounder.UI;
+using System.ComponentModel;
+
+namespace Gartatia.Rebounder.DataAccess
+{
+    /// <summary>
+    /// Driver for the HT75D model; it uses the same scaling, row count and two-rows-per-reply
+    /// layout as the HT75W driver but parses replies into its own record type.
+    /// </summary>
+    public class Instrument75D : Instrument
+    {
+        public Instrument75D()
+        {
+            this.HexMultip = 100;
+            CurveColumnNumber = 1;
+            CurveRowCount = 251;
+            CurveColumnCount = 6;
+
+        }
+
+
+        /// <summary>
+        /// Returns the empty record after logging when the reply length is wrong; a reply of the
+        /// right length is parsed whatever its terminator.
+        /// </summary>
+        public override InstrumentPartInfo ReadPart(string partName)
+        {
+            InstrumentPartInfo75D part = new InstrumentPartInfo75D();
+
+            string receiveString = string.Empty;
+            receiveString = _port.Query(partName);
+
+            if (!string.IsNullOrEmpty(receiveString) && receiveString.Length == part.Length)
+            {
+                Logger.Log.Write(Severity.Informational, "Succesfully read measure data from instrument!");
+
+                // A failed cast leaves part null, and that null is returned.
+                part = BaseHelper.ParseFixedLengthStringRecursion(receiveString, typeof(InstrumentPartInfo75D)) as InstrumentPartInfo75D;
+                if (part != null && part.Terminator == "\n")
+                {
+                    Logger.Log.Write(Severity.Informational, "Succesfully parse measure data!");
+
+                }
+
+            }
+
+            else
+            {
+                Logger.Log.Write(Severity.Error, "Invalid response data. The Length of response data should be {0}", part.Length);
+            }
+
+            return part;
+        }
+
+        /// <summary>
+        /// Pads the list to CurveRowCount rows so that indexing addressNumber + 1 stays in range,
+        /// then reads the six curves in column order.
+        /// </summary>
+        public override BindingList<StrengthCurve> ReadCurve(BindingList<StrengthCurve> curves, int? curveType)
+        {
+            if (curves.Count < CurveRowCount)
+            {
+                for (int i = curves.Count; i < CurveRowCount; i++)
+                {
+                    curves.Add(new StrengthCurve());
+                }
+            }
+
+            //expression with 6 lines
+            #region Lines
+
+            #region line 1
+            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            {
+                // Two 4-digit hex fields at offsets 7 and 11 give consecutive rows; dividing by
+                // 100 turns 1234 into 12.34.
+                curves[addressNumber].Curve1 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
+                curves[addressNumber + 1].Curve1 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+
+            }, CurveColumnNumber++);
+            #endregion
+
+            #region line 2
+            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            {
+                curves[addressNumber].Curve2 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
+                curves[addressNumber + 1].Curve2 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+
+            }, CurveColumnNumber++);
+            #endregion
+
+            #region line 3
+            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            {
+                curves[addressNumber].Curve3 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
+                curves[addressNumber + 1].Curve3 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+
+            }, CurveColumnNumber++);
+            #endregion
+
+            #region line 4
+            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            {
+                curves[addressNumber].Curve4 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
+                curves[addressNumber + 1].Curve4 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+
+            }, CurveColumnNumber++);
+            #endregion
+
+            #region line 5
+            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            {
+                curves[addressNumber].Curve5 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
+                curves[addressNumber + 1].Curve5 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+
+            }, CurveColumnNumber++);
+            #endregion
+
+            #region line 6
+            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            {
+                curves[addressNumber].Curve6 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
+                curves[addressNumber + 1].Curve6 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+
+            }, CurveColumnNumber++);
+            #endregion
+            #endregion
+            return curves.ToBindingList(); ;
+        }
+
+        /// <summary>
+        /// Sends each curve as pairs of scaled hex rows, always returning true; the column counter
+        /// continues from its current value.
+        /// </summary>
+        public override bool WriteCurve(BindingList<StrengthCurve> curves, int? curveType)
+        {
+            #region Lines
+            #region line 1
+            WriteCurve(delegate(int index)
+            {
+                return ConvertDecimalToHex(curves[index].Curve1) + ConvertDecimalToHex(curves[index + 1].Curve1);
+            }, CurveColumnNumber++);
+            #endregion
+
+            #region line 2
+            WriteCurve(delegate(int index)
+            {
+                return ConvertDecimalToHex(curves[index].Curve2) + ConvertDecimalToHex(curves[index + 1].Curve2);
+            }, CurveColumnNumber++);
+            #endregion
+
+            #region line 3
+            WriteCurve(delegate(int index)
+            {
+                return ConvertDecimalToHex(curves[index].Curve3) + ConvertDecimalToHex(curves[index + 1].Curve3);
+            }, CurveColumnNumber++);
+            #endregion
+
+            #region line 4
+            WriteCurve(delegate(int index)
+            {
+                return ConvertDecimalToHex(curves[index].Curve4) + ConvertDecimalToHex(curves[index + 1].Curve4);
+            }, CurveColumnNumber++);
+            #endregion
+
+            #region line 5
+            WriteCurve(delegate(int index)
+            {
+                return ConvertDecimalToHex(curves[index].Curve5) + ConvertDecimalToHex(curves[index + 1].Curve5);
+            }, CurveColumnNumber++);
+            #endregion
+
+            #region line 6
+            WriteCurve(delegate(int index)
+            {
+                return ConvertDecimalToHex(curves[index].Curve6) + ConvertDecimalToHex(curves[index + 1].Curve6);
+            }, CurveColumnNumber++);
+            #endregion
+
+            #endregion
+            return true;
+        }
+
+        /// <summary>
+        /// A null cell is written as zero, and values are scaled by HexMultip before conversion.
+        /// </summary>
+        private string ConvertDecimalToHex(decimal? input)
+        {
+            input = input ?? 0;
+            return Instrument.ToHex(input * this.HexMultip);
+
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+
+namespace Gartatia.Rebounder.Model
+{
+    /// <summary>
+    /// Sixteen four-character fields, one per area, exposed as Values in area order.
+    /// </summary>
+    public class ArrayOf4Multiply16
+    {
+        [MaxLength(4)]
+        public string Value1 { set; get; }
+        [MaxLength(4)]
+        public string Value2 { set; get; }
+        [MaxLength(4)]
+        public string Value3 { set; get; }
+        [MaxLength(4)]
+        public string Value4 { set; get; }
+        [MaxLength(4)]
+        public string Value5 { set; get; }
+        [MaxLength(4)]
+        public string Value6 { set; get; }
+        [MaxLength(4)]
+        public string Value7 { set; get; }
+        [MaxLength(4)]
+        public string Value8 { set; get; }
+        [MaxLength(4)]
+        public string Value9 { set; get; }
+        [MaxLength(4)]
+        public string Value10 { set; get; }
+        [MaxLength(4)]
+        public string Value11 { set; get; }
+        [MaxLength(4)]
+        public string Value12 { set; get; }
+        [MaxLength(4)]
+        public string Value13 { set; get; }
+        [MaxLength(4)]
+        public string Value14 { set; get; }
+        [MaxLength(4)]
+        public string Value15 { set; get; }
+        [MaxLength(4)]
+        public string Value16 { set; get; }
+        private List<string> _Values;
+        public List<string> Values
+        {
+            get
+            {
+                // Cached on first read only; later field changes are not reflected until Values is
+                // reset to null or ToList is called.
+                if (_Values == null) _Values = ToList();
+                return _Values;
+            }
+            set { _Values = value; }
+        }
+
+        /// <summary>
+        /// Always sixteen entries, nulls included, in field order so that index i is area i+1.
+        /// </summary>
+        public List<string> ToList()
+        {
+            List<string> results = new List<string>();
+            results.Add(Value1);
+            results.Add(Value2);
+            results.Add(Value3);
+            results.Add(Value4);
+            results.Add(Value5);
+            results.Add(Value6);
+            results.Add(Value7);
+            results.Add(Value8);
+            results.Add(Value9);
+            results.Add(Value10);
+            results.Add(Value11);
+            results.Add(Value12);
+            results.Add(Value13);
+            results.Add(Value14);
+            results.Add(Value15);
+            results.Add(Value16);
+            Values = results;
+            return results;
+        }
+    }
+}
