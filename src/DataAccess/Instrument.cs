@@ -3,6 +3,7 @@ using System.ComponentModel;
 using Gartatia.Rebounder.Model;
 using Gartatia.Util.Logger;
 using Gartatia.Util.Helper;
+using Gartatia.Rebounder.Communication;
 
 namespace Gartatia.Rebounder.DataAccess
 {

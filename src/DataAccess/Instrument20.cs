@@ -209,6 +209,7 @@ namespace Gartatia.Rebounder.DataAccess
         /// <returns></returns>
         public override bool WriteCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
+            CurveColumnNumber = 1;
             //写入曲线第1列
             WriteCurve(new WriteCurveDelegate(delegate(int index)
             {

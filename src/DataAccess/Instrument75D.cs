@@ -64,6 +64,7 @@ namespace Gartatia.Rebounder.DataAccess
         /// </summary>
         public override BindingList<StrengthCurve> ReadCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
+            CurveColumnNumber = 1;
             if (curves.Count < CurveRowCount)
             {
                 for (int i = curves.Count; i < CurveRowCount; i++)
@@ -136,10 +137,11 @@ namespace Gartatia.Rebounder.DataAccess
 
         /// <summary>
         /// Sends each curve as pairs of scaled hex rows, always returning true; the column counter
-        /// continues from its current value.
+        /// starts again at the first column.
         /// </summary>
         public override bool WriteCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
+            CurveColumnNumber = 1;
             #region Lines
             #region line 1
             WriteCurve(delegate(int index)

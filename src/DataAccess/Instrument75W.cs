@@ -67,6 +67,7 @@ namespace Gartatia.Rebounder.DataAccess
         /// </summary>
         public override BindingList<StrengthCurve> ReadCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
+            CurveColumnNumber = 1;
             if (curves.Count < CurveRowCount)
             {
                 for (int i = curves.Count; i < CurveRowCount; i++)
@@ -154,6 +155,7 @@ namespace Gartatia.Rebounder.DataAccess
         /// </summary>
         public override bool WriteCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
+            CurveColumnNumber = 1;
             #region Lines
 
             #region line 1

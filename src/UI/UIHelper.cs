@@ -28,7 +28,7 @@ namespace Gartatia.Rebounder.UI
     /// Static helpers shared by the UI. Every string lookup goes through the one ResourceString
     /// manager below.
     /// </summary>
-    public class UIHelper
+    public static class UIHelper
     {
         /// <summary>
         /// GetString on this manager reads the current UI culture and returns null for a missing
@@ -394,7 +394,7 @@ namespace Gartatia.Rebounder.UI
         /// <typeparam name="T"></typeparam>
         /// <param name="range"></param>
         /// <returns></returns>
-        public static BindingList<T> ToBindingList<T>(IEnumerable<T> range)
+        public static BindingList<T> ToBindingList<T>(this IEnumerable<T> range)
         {
             // Same as ConvertListToBindingList, but accepts any sequence. A null range throws.
             BindingList<T> result = new BindingList<T>();

@@ -389,12 +389,14 @@ namespace Gartatia.Rebounder.UI
             resources.ApplyResources(this.bbiOpen, "bbiOpen");
             this.bbiOpen.Id = 35;
             this.bbiOpen.Name = "bbiOpen";
+            this.bbiOpen.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.tbiOpen_ItemClick);
             // 
             // bbiSave
             // 
             resources.ApplyResources(this.bbiSave, "bbiSave");
             this.bbiSave.Id = 36;
             this.bbiSave.Name = "bbiSave";
+            this.bbiSave.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.tbiSave_ItemClick);
             // 
             // bbiPrint
             // 
@@ -773,6 +775,7 @@ namespace Gartatia.Rebounder.UI
             // 
             resources.ApplyResources(this.vgcProjects, "vgcProjects");
             this.vgcProjects.Name = "vgcProjects";
+            this.vgcProjects.DoubleClick += new System.EventHandler(this.gvSystemSettings_DoubleClick);
             this.toolTip.SetToolTip(this.vgcProjects, resources.GetString("vgcProjects.ToolTip"));
             // 
             // tpRebound

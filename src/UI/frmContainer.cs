@@ -137,7 +137,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception exp)
             {
                 Gartatia.Util.Logger.Logger.Log.Write(Severity.Error, exp.ToString());
-                UIHelper.ShowMessage("MSG_Info_SaveFail" + exp.Message, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Info_SaveFail") + exp.Message, MessageBoxIcon.Error);
             }
             finally
             {
@@ -166,7 +166,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception exp)
             {
                 Gartatia.Util.Logger.Logger.Log.Write(Severity.Error, exp.ToString());
-                UIHelper.ShowMessage("MSG_Info_SaveFail" + exp.Message, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Info_SaveFail") + exp.Message, MessageBoxIcon.Error);
             }
             finally
             {
@@ -258,7 +258,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception exp)
             {
                 Gartatia.Util.Logger.Logger.Log.Write(Severity.Error, exp.ToString());
-                UIHelper.ShowMessage("MSG_Info_DeleteFail" + exp.Message, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Info_DeleteFail") + exp.Message, MessageBoxIcon.Error);
             }
             finally
             {
