@@ -503,7 +503,10 @@ namespace Gartatia.Rebounder.BLL
             // and advance the bar twice per event. The same holds for the write path.
             _instrument.ReadCurveComplete -= new Instrument.OnReceiveCompleteHandler(_instrument_ReadCurveComplete);
             _instrument.ReadCurveComplete += new Instrument.OnReceiveCompleteHandler(_instrument_ReadCurveComplete);
-            return _instrument.ReadCurve(curves, curveType);
+            BindingList<StrengthCurve> readCurves = _instrument.ReadCurve(curves, curveType);
+            // The curve grid takes its layout from the rows' model.
+            foreach (StrengthCurve curve in readCurves) curve.InstrumentModel = GlobalVariables.CurrentInstrumentInfo.InstrumentModel;
+            return readCurves;
         }
 
         static void _instrument_ReadCurveComplete()

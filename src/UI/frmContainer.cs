@@ -1161,6 +1161,9 @@ namespace Gartatia.Rebounder.UI
         {
             if (tree == null)
                 return;
+            // Each model binds other lookup tables to the same fields, so the cached editors are
+            // built anew.
+            BindingControlFactory.ClearCache();
 			// Link runs only once per measure, guarded by Linked. tree.Measure must not be null
 			// here.
 			if (!tree.Measure.Linked) tree.Measure.Link();
