@@ -68,7 +68,8 @@ namespace DevExpress.XtraBars.Docking
     internal class DockPanelCaption : Panel
     {
         public readonly Label Title = new Label();
-        public readonly Button CloseButton = new Button();
+        // A label, not a button: Mono draws no text on a button this small.
+        public readonly Label CloseButton = new Label();
 
         public DockPanelCaption()
         {
@@ -79,9 +80,7 @@ namespace DevExpress.XtraBars.Docking
             CloseButton.Dock = DockStyle.Right;
             CloseButton.Width = 20;
             CloseButton.Text = "\u00d7";
-            CloseButton.FlatStyle = FlatStyle.Flat;
-            CloseButton.FlatAppearance.BorderSize = 0;
-            CloseButton.TabStop = false;
+            CloseButton.TextAlign = ContentAlignment.MiddleCenter;
             Controls.Add(Title);
             Controls.Add(CloseButton);
         }
