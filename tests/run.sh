@@ -12,7 +12,7 @@ gcc -shared -fPIC -O2 -o /tmp/rebounder-instrument/ptyserial.so stubs/instrument
 runner=$(ls ~/.nuget/packages/xunit.runner.console/*/tools/net48/xunit.console.exe | tail -n 1)
 xml=/tmp/rebounder-tests.xml
 rm -f "$xml"
-xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD=/tmp/rebounder-instrument/ptyserial.so \
+timeout 1200 xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD=/tmp/rebounder-instrument/ptyserial.so \
     mono "$runner" tests/Rebounder.Tests/bin/Debug/net48/Rebounder.Tests.dll -parallel none -noshadow -xml "$xml"
 python3 - "$xml" <<'PY'
 import sys, xml.etree.ElementTree as ET

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.LookAndFeel;
@@ -426,9 +427,9 @@ namespace Gartatia.Rebounder.UI
                 treParts.DataSource as BindingList<PartTree>;
                 bs.Add(newTree);
             
-                // This is a provisional ID equal to the list size after the add. With 3 existing
-                // parts, the new part gets 4. ResetPartTreeIds replaces it on the next save.
-                newTree.ID = bs.Count;
+                // This is a provisional ID one above the highest in the list, so it stays unique
+                // after deletions. ResetPartTreeIds replaces it on the next save.
+                newTree.ID = bs.Max(t => t.ID) + 1;
                 treParts.DataSource = bs;
                 
                 if(treParts.FocusedNode != null)

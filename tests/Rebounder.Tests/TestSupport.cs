@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Gartatia.Rebounder.Model;
@@ -75,7 +76,7 @@ namespace Gartatia.Rebounder.Tests
 
         /// <summary>
         /// While the result is not disposed, every message box (and any other modal form) is
-        /// answered with the given result.
+        /// answered with the given result; a file dialog answered OK takes its preset file name.
         /// </summary>
         public static MessageBoxAnswer AnswerMessageBoxes(DialogResult result)
         {
@@ -91,14 +92,14 @@ namespace Gartatia.Rebounder.Tests
         {
             _timer.Tick += delegate
             {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.Modal && form.Visible)
-                    {
-                        form.DialogResult = result;
-                        return;
-                    }
-                }
+                // The newest modal form is the one waiting for an answer.
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (form == null) return;
+                // Mono's file dialog returns Cancel when its result is set from outside: it is
+                // answered with its own accept button, taking the preset file name.
+                bool fileDialog = form.Controls.OfType<ComboBox>().Any(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (fileDialog && result == DialogResult.OK) ((Button)form.AcceptButton).PerformClick();
+                else form.DialogResult = result;
             };
             _timer.Start();
         }
