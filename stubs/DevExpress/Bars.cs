@@ -292,9 +292,13 @@ namespace DevExpress.XtraBars
         internal override void UpdateView(ToolStripItem view)
         {
             base.UpdateView(view);
-            view.AutoSize = AutoSize != BarStaticItemSize.None;
             // A caption wider than Width widens the item rather than wrapping out of sight.
-            if (AutoSize == BarStaticItemSize.None) view.Width = Math.Max(Width, TextRenderer.MeasureText(view.Text, view.Font).Width + view.Padding.Horizontal + 4);
+            view.AutoSize = true;
+            if (AutoSize == BarStaticItemSize.None && view.Width < Width)
+            {
+                view.AutoSize = false;
+                view.Width = Width;
+            }
             ToolStripStatusLabel label = view as ToolStripStatusLabel;
             if (label != null) label.Spring = AutoSize == BarStaticItemSize.Spring;
             view.TextAlign = TextAlignment == StringAlignment.Near ? ContentAlignment.MiddleLeft
