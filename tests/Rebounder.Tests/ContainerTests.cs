@@ -50,8 +50,7 @@ namespace Gartatia.Rebounder.Tests
             {
                 using (TestSupport.AnswerMessageBoxes(DialogResult.Cancel)) f.Dispose();
             }
-            // Each window adds a listener on its information panel to the shared trace listeners.
-            foreach (TraceListener listener in Trace.Listeners.OfType<ControlTraceListener>().ToList()) Trace.Listeners.Remove(listener);
+            TestSupport.RemoveWindowListeners();
             log.Dispose();
         }
 

@@ -26,21 +26,8 @@ namespace Gartatia.Rebounder.Tests
     /// <summary>
     /// Jobs 16-19: curve type, export and import of the curve grid, the printed report.
     /// </summary>
-    public class CurveTests : IDisposable
+    public class CurveTests : WindowTest
     {
-        private frmContainer _form;
-
-        public CurveTests()
-        {
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
-            TestSupport.UseFreshApplicationFolder();
-        }
-
-        public void Dispose()
-        {
-            if (_form != null) _form.Dispose();
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
-        }
 
         [Fact]
         public void ChoosingACurveTypeRebindsTheCurvesSavedForThatType()

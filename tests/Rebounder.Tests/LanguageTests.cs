@@ -16,21 +16,8 @@ namespace Gartatia.Rebounder.Tests
     /// <summary>
     /// Job 20: the language choice, applied at once, saved, and applied at the next start.
     /// </summary>
-    public class LanguageTests : IDisposable
+    public class LanguageTests : WindowTest
     {
-        private frmContainer _form;
-
-        public LanguageTests()
-        {
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
-            TestSupport.UseFreshApplicationFolder();
-        }
-
-        public void Dispose()
-        {
-            if (_form != null) _form.Dispose();
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
-        }
 
         [Fact]
         public void ChoosingChineseSwitchesCaptionsAndMessagesAtOnceAndSavesTheChoice()

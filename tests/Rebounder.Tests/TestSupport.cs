@@ -1,10 +1,13 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Gartatia.Rebounder.Model;
+using Gartatia.Rebounder.UI;
+using Gartatia.Rebounder.Util;
 
 namespace Gartatia.Rebounder.Tests
 {
@@ -64,6 +67,15 @@ namespace Gartatia.Rebounder.Tests
             }
         }
 
+        /// <summary>
+        /// Each window adds a listener on its information panel to the shared trace listeners;
+        /// they are removed with the windows.
+        /// </summary>
+        public static void RemoveWindowListeners()
+        {
+            foreach (TraceListener listener in Trace.Listeners.OfType<ControlTraceListener>().ToList()) Trace.Listeners.Remove(listener);
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
@@ -81,6 +93,28 @@ namespace Gartatia.Rebounder.Tests
         public static MessageBoxAnswer AnswerMessageBoxes(DialogResult result)
         {
             return new MessageBoxAnswer(result);
+        }
+    }
+
+    /// <summary>
+    /// A test of one main window: a fresh settings folder and English to start with; at the end
+    /// the window is disposed, its information-panel listener removed and English restored.
+    /// </summary>
+    public abstract class WindowTest : IDisposable
+    {
+        protected frmContainer _form;
+
+        protected WindowTest()
+        {
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+            TestSupport.UseFreshApplicationFolder();
+        }
+
+        public void Dispose()
+        {
+            if (_form != null) _form.Dispose();
+            TestSupport.RemoveWindowListeners();
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
         }
     }
 
