@@ -290,6 +290,42 @@ namespace Gartatia.Rebounder.Tests
         }
 
         [Fact]
+        public void PartsAddedAfterADeletionGetNewIdsAndNestUnderEachOther()
+        {
+            Start();
+            AddPart("Project", "A");
+            AddPart("Project", "B");
+            F<TreeList>("treParts").FocusedNode = Node("A");
+            Click("tbiDeletePart_ItemClick", DialogResult.Yes);
+
+            AddPart("Project", "C");
+            AddPart("C", "C1");
+
+            Assert.Equal(4, Parts.Select(p => p.ID).Distinct().Count());
+            Assert.Equal(Parts[2].ID, Parts[3].ParentID);
+            Assert.Equal("C1", ((PartTree)F<TreeList>("treParts").GetDataRecordByNode(Assert.Single(Node("C").Nodes))).Name);
+            Assert.Empty(Node("B").Nodes);
+        }
+
+        [Fact]
+        public void EachModelsPartGetsTheLookupItemsOfItsModel()
+        {
+            Start();
+            AddPart("Project", "Column");
+            Parts.Last().Measure.InstrumentModel = "HT20D";
+            AddPart("Project", "Beam");
+            Parts.Last().Measure.InstrumentModel = "HT225D";
+            TreeList tree = F<TreeList>("treParts");
+
+            // The root, a part of no model, binds brick types to the same column first.
+            tree.FocusedNode = Node("Beam");
+            Assert.Same(GlobalVariables.LookupTables.PouringSurface, ((RepositoryItemLookUpEdit)F<GridView>("gvRebounds").Columns["PouringSurface"].ColumnEdit).DataSource);
+            tree.FocusedNode = Node("Column");
+            RepositoryItemLookUpEdit mortar = (RepositoryItemLookUpEdit)F<VGridControl>("vgcItems").Rows.GetRowByFieldName("MortarType").Properties.RowEdit;
+            Assert.Same(GlobalVariables.LookupTables.MortarType, mortar.DataSource);
+        }
+
+        [Fact]
         public void SaveRenumbersThePartsDepthFirst()
         {
             Start();

@@ -24,7 +24,7 @@ using Xunit;
 namespace Gartatia.Rebounder.Tests
 {
     /// <summary>
-    /// Jobs 16-19: curve type, export and import of the curve grid, the printed report.
+    /// The curve type, export and import of the curve grid, and the printed report.
     /// </summary>
     public class CurveTests : WindowTest
     {

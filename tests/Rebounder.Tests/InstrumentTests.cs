@@ -12,8 +12,8 @@ using Xunit;
 namespace Gartatia.Rebounder.Tests
 {
     /// <summary>
-    /// Issue 4: connect, import parts and read/write curves through RebounderBLL with the
-    /// instrument stand-in on /tmp/ttyRebounder.
+    /// The instrument link through RebounderBLL: connect, import parts and read/write curves,
+    /// with the instrument stand-in on /tmp/ttyRebounder.
     /// </summary>
     public class InstrumentTests : IDisposable
     {
@@ -138,16 +138,16 @@ namespace Gartatia.Rebounder.Tests
         }
 
         /// <summary>
-        /// A full table for the model: cell (row, column) = (row * 7 + column * 13) mod 5000 in
-        /// the model's smallest unit (1 / hexMultip).
+        /// A full table for the model: cell (row, column) = (row * 7 + column * 13 + seed) mod 5000
+        /// in the model's smallest unit (1 / hexMultip).
         /// </summary>
-        private static BindingList<StrengthCurve> Table(int rows, int columns, int hexMultip)
+        private static BindingList<StrengthCurve> Table(int rows, int columns, int hexMultip, int seed = 0)
         {
             BindingList<StrengthCurve> curves = new BindingList<StrengthCurve>();
             for (int r = 0; r < rows; r++)
             {
                 StrengthCurve curve = new StrengthCurve();
-                for (int c = 1; c <= columns; c++) Cell(curve, c, (decimal)((r * 7 + c * 13) % 5000) / hexMultip);
+                for (int c = 1; c <= columns; c++) Cell(curve, c, (decimal)((r * 7 + c * 13 + seed) % 5000) / hexMultip);
                 curves.Add(curve);
             }
             return curves;
@@ -182,9 +182,24 @@ namespace Gartatia.Rebounder.Tests
             Assert.Equal(251, read.Count);
             Assert.Equal("HT75D", read[0].InstrumentModel);
             Assert.Equal(12.91m, read[177].Curve4);
-            // Rows travel in pairs, so of 251 rows the last one is never sent (see the report).
+            // Rows travel in pairs, so the last of an odd count of rows is never sent.
             AssertSameCells(written, read, 250, 6);
             AssertSameCells(read, again, 251, 6);
+        }
+
+        [Theory]
+        [InlineData("HT20D", 256, 19, 10)]
+        [InlineData("HT75W", 251, 6, 100)]
+        public void Curves_written_and_read_twice_in_one_connection_keep_their_columns(string model, int rows, int columns, int hexMultip)
+        {
+            Connect(model, "77000002", Ht20dParts);
+            ProgressBarControl bar = new ProgressBarControl();
+            BindingList<StrengthCurve> first = Table(rows, columns, hexMultip), second = Table(rows, columns, hexMultip, 1);
+
+            Assert.True(RebounderBLL.WriteCurve(first, 0, bar));
+            AssertSameCells(first, RebounderBLL.ReadCurve(new BindingList<StrengthCurve>(), 0, bar), rows / 2 * 2, columns);
+            Assert.True(RebounderBLL.WriteCurve(second, 0, bar));
+            AssertSameCells(second, RebounderBLL.ReadCurve(new BindingList<StrengthCurve>(), 0, bar), rows / 2 * 2, columns);
         }
 
         [Fact]

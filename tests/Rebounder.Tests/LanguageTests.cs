@@ -14,7 +14,7 @@ using Xunit;
 namespace Gartatia.Rebounder.Tests
 {
     /// <summary>
-    /// Job 20: the language choice, applied at once, saved, and applied at the next start.
+    /// The language choice: applied at once, saved, and applied at the next start.
     /// </summary>
     public class LanguageTests : WindowTest
     {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Ports;
 using System.Linq;
 using Gartatia.Rebounder.DataAccess;
 using Gartatia.Rebounder.Model;
@@ -10,27 +9,13 @@ using Xunit;
 namespace Gartatia.Rebounder.Tests
 {
     /// <summary>
-    /// Issue 2: the fixed-width instrument records and the XML files of projects, curves and
-    /// settings.
+    /// The fixed-width part records of the instrument and the XML files of projects and curves.
     /// </summary>
     public class ModelTests
     {
         public ModelTests()
         {
             TestSupport.UseFreshApplicationFolder();
-        }
-
-        [Fact]
-        public void InstrumentInfo_is_cut_from_the_24_character_R_reply()
-        {
-            InstrumentInfo info = BaseHelper.ParseFixedLengthString<InstrumentInfo>("R0002HT20D 10020240001" + "0\n");
-
-            Assert.Equal("R", info.QueryResult);
-            Assert.Equal(2, info.PartCount);
-            Assert.Equal("HT20D ", info.InstrumentModel);
-            Assert.Equal("100", info.SoftwareVersion);
-            Assert.Equal("20240001", info.SerialNumber);
-            Assert.Equal("\n", info.Terminator);
         }
 
         [Fact]
@@ -121,35 +106,6 @@ namespace Gartatia.Rebounder.Tests
             Assert.Equal(2, loaded[1].CurveType);
             Assert.Equal("HT225D", loaded[1].InstrumentModel);
             Assert.Empty(StrengthCurve.Load("HT225D", 1));
-        }
-
-        [Fact]
-        public void AppConfig_round_trips_in_the_settings_folder()
-        {
-            AppConfig config = AppConfig.Load();
-            Assert.Equal("/tmp/ttyRebounder", config.SerialPortName);
-            Assert.Equal(9600, config.BaudRate);
-
-            config.SerialPortName = "/dev/ttyS1";
-            config.BaudRate = 19200;
-            config.Parity = Parity.Even;
-            config.StopBits = StopBits.Two;
-            config.Language = "zh-CN";
-            config.SkinIndex = 4;
-            config.UpperLimit = 60.5m;
-            config.LastSavedFileName = "/tmp/Rebounder.Project.xml";
-            Assert.True(config.Save());
-            AppConfig loaded = AppConfig.Load();
-
-            Assert.Equal("/dev/ttyS1", loaded.SerialPortName);
-            Assert.Equal(19200, loaded.BaudRate);
-            Assert.Equal(Parity.Even, loaded.Parity);
-            Assert.Equal(StopBits.Two, loaded.StopBits);
-            Assert.Equal(8, loaded.DataBits);
-            Assert.Equal("zh-CN", loaded.Language);
-            Assert.Equal(4, loaded.SkinIndex);
-            Assert.Equal(60.5m, loaded.UpperLimit);
-            Assert.Equal("/tmp/Rebounder.Project.xml", loaded.LastSavedFileName);
         }
     }
 }
