@@ -186,8 +186,9 @@ namespace Gartatia.Rebounder.DataAccess
 
             monitorRecieveMessage = _port.Query(dataString1);
 
-
-            if (!string.IsNullOrEmpty(monitorRecieveMessage) && monitorRecieveMessage.Contains("Q01"))
+            // The column counts as written only when Q01, every row pair and Q02 are answered.
+            bool written = !string.IsNullOrEmpty(monitorRecieveMessage) && monitorRecieveMessage.Contains("Q01");
+            if (written)
             {
                 for (int i = 0; i < CurveRowCount - 1; i += 2)
                 {
@@ -196,10 +197,8 @@ namespace Gartatia.Rebounder.DataAccess
 
                     monitorRecieveMessage = _port.Query(dataString1);
 
-                    if (!string.IsNullOrEmpty(monitorRecieveMessage)
-                        && monitorRecieveMessage.Length == 16)
-                    {
-                    }
+                    written &= !string.IsNullOrEmpty(monitorRecieveMessage)
+                        && monitorRecieveMessage.Length == 16;
 
                     if (WriteCurveComplete != null)
                     {
@@ -211,13 +210,10 @@ namespace Gartatia.Rebounder.DataAccess
 
                 monitorRecieveMessage = _port.Query(dataString1);
 
-                // A null reply throws here.
-                if (monitorRecieveMessage.Contains("Q02"))
-                {
-                }
+                written &= !string.IsNullOrEmpty(monitorRecieveMessage) && monitorRecieveMessage.Contains("Q02");
             }
 
-            return true;
+            return written;
         }
 
         

@@ -210,107 +210,107 @@ namespace Gartatia.Rebounder.DataAccess
         public override bool WriteCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
             CurveColumnNumber = 1;
+            bool written = true;
             //写入曲线第1列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 // Each write packs two consecutive rows into one string, first row index then
                 // index + 1, the same pairing used when reading.
                 return ConvertDecimalToHex(curves[index].Curve1) + ConvertDecimalToHex(curves[index + 1].Curve1);
             }), CurveColumnNumber++);
             //写入曲线第2列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve2) + ConvertDecimalToHex(curves[index + 1].Curve2);
             }), CurveColumnNumber++);
             //写入曲线第3列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve3) + ConvertDecimalToHex(curves[index + 1].Curve3);
             }), CurveColumnNumber++);
             //写入曲线第4列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve4) + ConvertDecimalToHex(curves[index + 1].Curve4);
             }), CurveColumnNumber++);
             //写入曲线第5列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve5) + ConvertDecimalToHex(curves[index + 1].Curve5);
             }), CurveColumnNumber++);
             //写入曲线第6列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve6) + ConvertDecimalToHex(curves[index + 1].Curve6);
             }), CurveColumnNumber++);
             //写入曲线第7列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve7) + ConvertDecimalToHex(curves[index + 1].Curve7);
             }), CurveColumnNumber++);
             //写入曲线第8列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve8) + ConvertDecimalToHex(curves[index + 1].Curve8);
             }), CurveColumnNumber++);
             //写入曲线第9列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve9) + ConvertDecimalToHex(curves[index + 1].Curve9);
             }), CurveColumnNumber++);
             //写入曲线第10列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve10) + ConvertDecimalToHex(curves[index + 1].Curve10);
             }), CurveColumnNumber++);
             //写入曲线第11列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve11) + ConvertDecimalToHex(curves[index + 1].Curve11);
             }), CurveColumnNumber++);
             //写入曲线第12列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve12) + ConvertDecimalToHex(curves[index + 1].Curve12);
             }), CurveColumnNumber++);
             //写入曲线第13列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve13) + ConvertDecimalToHex(curves[index + 1].Curve13);
             }), CurveColumnNumber++);
             //写入曲线第14列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve14) + ConvertDecimalToHex(curves[index + 1].Curve14);
             }), CurveColumnNumber++);
             //写入曲线第15列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve15) + ConvertDecimalToHex(curves[index + 1].Curve15);
             }), CurveColumnNumber++);
             //写入曲线第16列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve16) + ConvertDecimalToHex(curves[index + 1].Curve16);
             }), CurveColumnNumber++);
             //写入曲线第17列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve17) + ConvertDecimalToHex(curves[index + 1].Curve17);
             }), CurveColumnNumber++);
             //写入曲线第18列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve18) + ConvertDecimalToHex(curves[index + 1].Curve18);
             }), CurveColumnNumber++);
             //写入曲线第19列
-            WriteCurve(new WriteCurveDelegate(delegate(int index)
+            written &= WriteCurve(new WriteCurveDelegate(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve19) + ConvertDecimalToHex(curves[index + 1].Curve19);
             }), CurveColumnNumber++);
 
-            // This always returns true; nothing here reports whether the device accepted the
-            // columns.
-            return true;
+            // False when the device did not take one of the columns.
+            return written;
         }
 
         private string ConvertDecimalToHex(decimal? input)

@@ -194,11 +194,12 @@ namespace Gartatia.Rebounder.DataAccess
             // Column numbers below 26 mean curve types 0 and 1, which are never written; the
             // method then returns false without touching the port.
             if (this.CurveColumnNumber < 26) return false;
+            bool written = true;
 
 
             {
                 // Write Curve 1
-                WriteCurve((index) => {
+                written &= WriteCurve((index) => {
                     // The list must hold at least CurveRowCount rows, since index + 1 reaches row
                     // 255.
                     return ConvertDecimalToHex(curves[index].Curve1) + ConvertDecimalToHex(curves[index + 1].Curve1);
@@ -206,78 +207,78 @@ namespace Gartatia.Rebounder.DataAccess
 
                 // Write Curve 2
                 
-                WriteCurve((index) => {
+                written &= WriteCurve((index) => {
                     return ConvertDecimalToHex(curves[index].Curve2) + ConvertDecimalToHex(curves[index + 1].Curve2);
                 }, CurveColumnNumber++);
 
                 // Write Curve 3
                 
-                WriteCurve((index) => {
+                written &= WriteCurve((index) => {
                     return ConvertDecimalToHex(curves[index].Curve3) + ConvertDecimalToHex(curves[index + 1].Curve3);
                 }, CurveColumnNumber++);
 
                 // Write Curve 4
                
-                WriteCurve((index) => {
+                written &= WriteCurve((index) => {
                     return ConvertDecimalToHex(curves[index].Curve4) + ConvertDecimalToHex(curves[index + 1].Curve4);
                 }, CurveColumnNumber++);
 
                 // Write Curve 5
                
-                WriteCurve((index) => {
+                written &= WriteCurve((index) => {
                     return ConvertDecimalToHex(curves[index].Curve5) + ConvertDecimalToHex(curves[index + 1].Curve5);
                 }, CurveColumnNumber++);
 
                 // Write Curve 6
                
-                WriteCurve((index) => {
+                written &= WriteCurve((index) => {
                     return ConvertDecimalToHex(curves[index].Curve6) + ConvertDecimalToHex(curves[index + 1].Curve6);
                 }, CurveColumnNumber++);
 
                 // Write Curve 7
                 
-                WriteCurve((index) => {
+                written &= WriteCurve((index) => {
                     return ConvertDecimalToHex(curves[index].Curve7) + ConvertDecimalToHex(curves[index + 1].Curve7);
                 }, CurveColumnNumber++);
 
                 // Write Curve 8
                
-                WriteCurve((index) => {
+                written &= WriteCurve((index) => {
                     return ConvertDecimalToHex(curves[index].Curve8) + ConvertDecimalToHex(curves[index + 1].Curve8);
                 }, CurveColumnNumber++);
 
                 // Write Curve 9
                
-                WriteCurve((index) => {
+                written &= WriteCurve((index) => {
                     return ConvertDecimalToHex(curves[index].Curve9) + ConvertDecimalToHex(curves[index + 1].Curve9);
                 }, CurveColumnNumber++);
 
                 // Write Curve 10
                
-                WriteCurve((index) => {
+                written &= WriteCurve((index) => {
                     return ConvertDecimalToHex(curves[index].Curve10) + ConvertDecimalToHex(curves[index + 1].Curve10);
                 }, CurveColumnNumber++);
 
                 // Write Curve 11
                
-                WriteCurve((index) => {
+                written &= WriteCurve((index) => {
                     return ConvertDecimalToHex(curves[index].Curve11) + ConvertDecimalToHex(curves[index + 1].Curve11);
                 }, CurveColumnNumber++);
 
                 // Write Curve 12
                
-                WriteCurve((index) => {
+                written &= WriteCurve((index) => {
                     return ConvertDecimalToHex(curves[index].Curve12) + ConvertDecimalToHex(curves[index + 1].Curve12);
                 }, CurveColumnNumber++);
 
                 // Write Curve 13
                
-                WriteCurve((index) => {
+                written &= WriteCurve((index) => {
                     return ConvertDecimalToHex(curves[index].Curve13) + ConvertDecimalToHex(curves[index + 1].Curve13);
                 }, CurveColumnNumber++);
 
-                // True even when a column write got no acknowledgement.
-                return true;
+                // False when a column write got no acknowledgement.
+                return written;
             }
             
         }

@@ -136,57 +136,58 @@ namespace Gartatia.Rebounder.DataAccess
         }
 
         /// <summary>
-        /// Sends each curve as pairs of scaled hex rows, always returning true; the column counter
-        /// starts again at the first column.
+        /// Sends each curve as pairs of scaled hex rows, returning false when the device did not
+        /// take a column; the column counter starts again at the first column.
         /// </summary>
         public override bool WriteCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
             CurveColumnNumber = 1;
+            bool written = true;
             #region Lines
             #region line 1
-            WriteCurve(delegate(int index)
+            written &= WriteCurve(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve1) + ConvertDecimalToHex(curves[index + 1].Curve1);
             }, CurveColumnNumber++);
             #endregion
 
             #region line 2
-            WriteCurve(delegate(int index)
+            written &= WriteCurve(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve2) + ConvertDecimalToHex(curves[index + 1].Curve2);
             }, CurveColumnNumber++);
             #endregion
 
             #region line 3
-            WriteCurve(delegate(int index)
+            written &= WriteCurve(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve3) + ConvertDecimalToHex(curves[index + 1].Curve3);
             }, CurveColumnNumber++);
             #endregion
 
             #region line 4
-            WriteCurve(delegate(int index)
+            written &= WriteCurve(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve4) + ConvertDecimalToHex(curves[index + 1].Curve4);
             }, CurveColumnNumber++);
             #endregion
 
             #region line 5
-            WriteCurve(delegate(int index)
+            written &= WriteCurve(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve5) + ConvertDecimalToHex(curves[index + 1].Curve5);
             }, CurveColumnNumber++);
             #endregion
 
             #region line 6
-            WriteCurve(delegate(int index)
+            written &= WriteCurve(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve6) + ConvertDecimalToHex(curves[index + 1].Curve6);
             }, CurveColumnNumber++);
             #endregion
 
             #endregion
-            return true;
+            return written;
         }
 
         /// <summary>

@@ -151,16 +151,17 @@ namespace Gartatia.Rebounder.DataAccess
 
         /// <summary>
         /// Writes the six curves to the device, two rows per request, in the same column order as
-        /// ReadCurve; it reports true without checking any result.
+        /// ReadCurve; it reports false when the device did not take a column.
         /// </summary>
         public override bool WriteCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
             CurveColumnNumber = 1;
+            bool written = true;
             #region Lines
 
             #region line 1
 
-            WriteCurve(delegate(int index)
+            written &= WriteCurve(delegate(int index)
             {
                 // Each request carries two rows concatenated, index first and then index + 1,
                 // mirroring the read layout.
@@ -171,7 +172,7 @@ namespace Gartatia.Rebounder.DataAccess
 
             #region line 2
 
-            WriteCurve(delegate(int index)
+            written &= WriteCurve(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve2) + ConvertDecimalToHex(curves[index + 1].Curve2);
             }, CurveColumnNumber++);
@@ -180,7 +181,7 @@ namespace Gartatia.Rebounder.DataAccess
 
             #region line 3
 
-            WriteCurve(delegate(int index)
+            written &= WriteCurve(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve3) + ConvertDecimalToHex(curves[index + 1].Curve3);
             }, CurveColumnNumber++);
@@ -189,7 +190,7 @@ namespace Gartatia.Rebounder.DataAccess
 
             #region line 4
 
-            WriteCurve(delegate(int index)
+            written &= WriteCurve(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve4) + ConvertDecimalToHex(curves[index + 1].Curve4);
             }, CurveColumnNumber++);
@@ -198,7 +199,7 @@ namespace Gartatia.Rebounder.DataAccess
 
             #region line 5
 
-            WriteCurve(delegate(int index)
+            written &= WriteCurve(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve5) + ConvertDecimalToHex(curves[index + 1].Curve5);
             }, CurveColumnNumber++);
@@ -207,7 +208,7 @@ namespace Gartatia.Rebounder.DataAccess
 
             #region line 6
 
-            WriteCurve(delegate(int index)
+            written &= WriteCurve(delegate(int index)
             {
                 return ConvertDecimalToHex(curves[index].Curve6) + ConvertDecimalToHex(curves[index + 1].Curve6);
             }, CurveColumnNumber++);
@@ -215,7 +216,7 @@ namespace Gartatia.Rebounder.DataAccess
             #endregion line 6
 
             #endregion Lines
-            return true;
+            return written;
         }
 
         /// <summary>

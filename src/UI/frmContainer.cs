@@ -553,6 +553,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception exp)
             {
                 Gartatia.Util.Logger.Logger.Log.Write(Severity.Error, exp.ToString());
+                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Error_ReadCurveFail") + exp.Message, MessageBoxIcon.Error);
             }
             finally
             {
@@ -574,13 +575,16 @@ namespace Gartatia.Rebounder.UI
                 BindingList<StrengthCurve> curves = gcStrengthCurves.DataSource as BindingList<StrengthCurve>;
                 barProgress.Position = 0;
                 barProgress.Visible = true;
-                RebounderBLL.WriteCurve(curves, cboCurveType.SelectedIndex, barProgress);
-                UIHelper.ShowMessage("MSG_Info_WriteCurveSuccess");
+                if (RebounderBLL.WriteCurve(curves, cboCurveType.SelectedIndex, barProgress))
+                    UIHelper.ShowMessage("MSG_Info_WriteCurveSuccess");
+                else
+                    UIHelper.ShowMessage("MSG_Info_WriteCurveFail", MessageBoxIcon.Warning);
 
             }
             catch (Exception exp)
             {
                 Gartatia.Util.Logger.Logger.Log.Write(Severity.Error, exp.ToString());
+                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Error_WriteCurveFail") + exp.Message, MessageBoxIcon.Error);
             }
             finally
             {

@@ -167,28 +167,9 @@ namespace Gartatia.Rebounder.Tests
                     Assert.True(Cell(expected[r], c) == Cell(actual[r], c), string.Format("row {0} curve {1}: {2} <> {3}", r, c, Cell(expected[r], c), Cell(actual[r], c)));
         }
 
-        [Fact]
-        public void HT75D_curves_read_back_as_written_and_again_in_the_same_connection()
-        {
-            Connect("HT75D", "75000001", Ht20dParts);
-            ProgressBarControl bar = new ProgressBarControl();
-            BindingList<StrengthCurve> written = Table(251, 6, 100);
-
-            Assert.True(RebounderBLL.WriteCurve(written, 0, bar));
-            BindingList<StrengthCurve> read = RebounderBLL.ReadCurve(new BindingList<StrengthCurve>(), 0, bar);
-            Assert.True(bar.Position > 0);
-            BindingList<StrengthCurve> again = RebounderBLL.ReadCurve(new BindingList<StrengthCurve>(), 0, bar);
-
-            Assert.Equal(251, read.Count);
-            Assert.Equal("HT75D", read[0].InstrumentModel);
-            Assert.Equal(12.91m, read[177].Curve4);
-            // Rows travel in pairs, so the last of an odd count of rows is never sent.
-            AssertSameCells(written, read, 250, 6);
-            AssertSameCells(read, again, 251, 6);
-        }
-
         [Theory]
         [InlineData("HT20D", 256, 19, 10)]
+        [InlineData("HT75D", 251, 6, 100)]
         [InlineData("HT75W", 251, 6, 100)]
         public void Curves_written_and_read_twice_in_one_connection_keep_their_columns(string model, int rows, int columns, int hexMultip)
         {
@@ -197,9 +178,23 @@ namespace Gartatia.Rebounder.Tests
             BindingList<StrengthCurve> first = Table(rows, columns, hexMultip), second = Table(rows, columns, hexMultip, 1);
 
             Assert.True(RebounderBLL.WriteCurve(first, 0, bar));
-            AssertSameCells(first, RebounderBLL.ReadCurve(new BindingList<StrengthCurve>(), 0, bar), rows / 2 * 2, columns);
+            BindingList<StrengthCurve> read = RebounderBLL.ReadCurve(new BindingList<StrengthCurve>(), 0, bar);
+            Assert.True(bar.Position > 0);
+            Assert.Equal(rows, read.Count);
+            Assert.Equal(model, read[0].InstrumentModel);
+            // Rows travel in pairs, so the last of an odd count of rows is never sent.
+            AssertSameCells(first, read, rows / 2 * 2, columns);
             Assert.True(RebounderBLL.WriteCurve(second, 0, bar));
             AssertSameCells(second, RebounderBLL.ReadCurve(new BindingList<StrengthCurve>(), 0, bar), rows / 2 * 2, columns);
+        }
+
+        [Fact]
+        public void A_curve_write_the_instrument_does_not_answer_is_not_reported_as_written()
+        {
+            Connect("HT75D", "75000001", Ht20dParts);
+            TestSupport.SilenceInstrument();
+
+            Assert.False(RebounderBLL.WriteCurve(Table(251, 6, 100), 0, new ProgressBarControl()));
         }
 
         [Fact]

@@ -57,6 +57,18 @@ namespace Gartatia.Rebounder.Tests
             Run(Path.Combine(RepoRoot, "stubs", "instrument", "stop.sh"), "");
         }
 
+        /// <summary>
+        /// Stops the simulator alone: the port stays open, but nothing answers on it.
+        /// </summary>
+        public static void SilenceInstrument()
+        {
+            using (Process simulator = Process.GetProcessById(int.Parse(File.ReadAllText("/tmp/rebounder-instrument/simulator.pid").Trim())))
+            {
+                simulator.Kill();
+                simulator.WaitForExit();
+            }
+        }
+
         private static void Run(string script, string arguments)
         {
             ProcessStartInfo info = new ProcessStartInfo("sh", script + " " + arguments) { UseShellExecute = false, RedirectStandardOutput = true };
