@@ -136,7 +136,8 @@ namespace Gartatia.Rebounder.BLL
             }
             else if (part.AreaCountField < 10)
             {
-                measure.PresumeRebound = info.Min;
+                // With fewer than 10 areas, the presumed value is the lowest area strength.
+                measure.PresumeRebound = measure.MeasureDetails.Min(d => d.CompressiveStrength);
             }
             else
             {

@@ -66,7 +66,8 @@ namespace Gartatia.Rebounder.Tests
         public void Import_scales_per_model_and_computes_statistics_and_presumed_strength()
         {
             // HT20D, the stand-in's own records (3 and 2 areas, hand-checked in their header):
-            // tenths, pouring surface and impact angle in hundredths, presumed = minimum rebound.
+            // tenths, pouring surface and impact angle in hundredths, presumed = lowest area
+            // strength.
             Project project = Import("HT20D", Ht20dParts, "Part1", "Part2");
             Assert.Equal(new[] { "WALL1", "BEAM2" }, project.PartTrees.Select(p => p.Name));
             Assert.Equal(new long?[] { 1, 2 }, project.PartTrees.Select(p => p.ID));
@@ -82,7 +83,7 @@ namespace Gartatia.Rebounder.Tests
             Assert.Equal(29.4m, m.MinRebound);
             Assert.Equal(41.2m, m.MaxRebound);
             Assert.Equal(35.3m, m.AvgRebound);
-            Assert.Equal(29.4m, m.PresumeRebound);
+            Assert.Equal(18.7m, m.PresumeRebound);
             Assert.Equal(3, m.MeasureDetails.Count);
             MeasureDetail d = m.MeasureDetails[1];
             Assert.Equal(2, d.AreaId);
@@ -96,6 +97,7 @@ namespace Gartatia.Rebounder.Tests
             Assert.Equal("1", m.MeasureDetails[2].ImpactAngle);
             Assert.Equal(37.2m, project.PartTrees[1].Measure.MinRebound);
             Assert.Equal(40.0m, project.PartTrees[1].Measure.AvgRebound);
+            Assert.Equal(28.6m, project.PartTrees[1].Measure.PresumeRebound);
 
             // HT75W, 10 areas of 30.0 .. 39.0: hundredths, presumed = 25.30 - 1.645 * 2.15.
             int[][] tenAreas = Enumerable.Range(0, 10).Select(i => PartRecords.Same(300 + 10 * i)).ToArray();
@@ -134,7 +136,7 @@ namespace Gartatia.Rebounder.Tests
             Assert.Equal(2.0m, m.StandardDeviation);
             Assert.Equal(28.0m, m.MeasureDetails[0].CompressiveStrength);
             Assert.Equal("100", m.MeasureDetails[0].PouringSurface);
-            Assert.Equal(25.0m, m.PresumeRebound);
+            Assert.Equal(28.0m, m.PresumeRebound);
         }
 
         /// <summary>
