@@ -146,7 +146,7 @@ namespace Gartatia.Rebounder.Util
         public static RepositoryItemLookUpEdit CreateBindingLookupTable(GridControl gridControl,
             GridColumn gridColumn, List<LookupTableItem> items, bool refreshCachedData)
         {
-            // The cache key is only the field name, so two grids or columns that share a FieldName
+            // The cache key is only the field name, so columns of one grid that share a FieldName
             // share one editor, and the first items list bound under that name is what later
             // callers get back.
             string key = gridColumn.FieldName;
@@ -161,8 +161,8 @@ namespace Gartatia.Rebounder.Util
 
             // A cache hit reuses the stored editor and ignores the items passed in. The column is
             // assigned here because the cached editor was built for whichever column first used
-            // this key.
-            if (_cachedLookup.ContainsKey(key))
+            // this key. An editor of another grid is not reused: it is built anew for this one.
+            if (_cachedLookup.ContainsKey(key) && gridControl.RepositoryItems.Contains(_cachedLookup[key]))
             {
                 gridColumn.ColumnEdit = _cachedLookup[key];
                 return _cachedLookup[key];
@@ -174,7 +174,7 @@ namespace Gartatia.Rebounder.Util
                 RepositoryItemLookUpEdit lookupEdit = CreateBindingLookup<LookupTableItem>(
                      gridControl, gridColumn, items, "ItemValueLocalized", "ItemKey");
 
-                _cachedLookup.Add(key, lookupEdit);
+                _cachedLookup[key] = lookupEdit;
 
                 return lookupEdit;
             }
@@ -187,12 +187,16 @@ namespace Gartatia.Rebounder.Util
             // Unlike the grid-column overload, this path never honours RefreshCachedData; a stale
             // entry stays until ClearCache runs.
             string key = gridRow.Properties.FieldName;
-            if (_cachedLookup.ContainsKey(key)) return _cachedLookup[key];
+            if (_cachedLookup.ContainsKey(key) && vGridControl.RepositoryItems.Contains(_cachedLookup[key]))
+            {
+                gridRow.Properties.RowEdit = _cachedLookup[key];
+                return _cachedLookup[key];
+            }
 
             RepositoryItemLookUpEdit riLookup =
                 CreateBindingLookup<LookupTableItem>(vGridControl, gridRow, items, "ItemValueLocalized", "ItemKey");
 
-            _cachedLookup.Add(key, riLookup);
+            _cachedLookup[key] = riLookup;
             return riLookup;
         }
 
@@ -201,12 +205,16 @@ namespace Gartatia.Rebounder.Util
         {
             string key = gridRow.Properties.FieldName;
 
-            if (_cachedLookup.ContainsKey(key)) return _cachedLookup[key];
+            if (_cachedLookup.ContainsKey(key) && vGridControl.RepositoryItems.Contains(_cachedLookup[key]))
+            {
+                gridRow.Properties.RowEdit = _cachedLookup[key];
+                return _cachedLookup[key];
+            }
 
             RepositoryItemLookUpEdit riLookup =
                 CreateBindingLookup<LookupTableItem>(vGridControl, gridRow, items, "ItemValueLocalized", "ItemKey");
 
-            _cachedLookup.Add(key, riLookup);
+            _cachedLookup[key] = riLookup;
             return riLookup;
         }
 

@@ -18,6 +18,7 @@ using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraVerticalGrid;
+using DevExpress.XtraVerticalGrid.Rows;
 using Gartatia.Rebounder.DataAccess;
 using Gartatia.Rebounder.Model;
 using Gartatia.Rebounder.UI;
@@ -323,6 +324,22 @@ namespace Gartatia.Rebounder.Tests
             tree.FocusedNode = Node("Column");
             RepositoryItemLookUpEdit mortar = (RepositoryItemLookUpEdit)F<VGridControl>("vgcItems").Rows.GetRowByFieldName("MortarType").Properties.RowEdit;
             Assert.Same(GlobalVariables.LookupTables.MortarType, mortar.DataSource);
+        }
+
+        [Fact]
+        public void ALookupCachedForAFieldReachesTheRowsOfASecondVerticalGrid()
+        {
+            List<LookupTableItem> items = new List<LookupTableItem> { new LookupTableItem { ItemKey = "0", ItemValue = "Cement mortar" } };
+            Func<VGridControl> grid = () => new VGridControl { DataSource = UIHelper.ObjectToBindingList<Measure>(new Measure()) };
+            VGridControl first = grid(), second = grid(), third = grid();
+
+            BindingControlFactory.ClearCache();
+            BindingControlFactory.CreateBindingLookupTable(first, first.Rows.GetRowByFieldName("MortarType"), items);
+            BindingControlFactory.CreateBindingLookupTable(second, second.Rows.GetRowByFieldName("MortarType"), items);
+            BindingControlFactory.CreateBindingLookupTable(third, (EditorRow)third.Rows.GetRowByFieldName("MortarType"), items);
+
+            foreach (VGridControl g in new[] { second, third })
+                Assert.Same(items, ((RepositoryItemLookUpEdit)g.Rows.GetRowByFieldName("MortarType").Properties.RowEdit).DataSource);
         }
 
         [Fact]
