@@ -303,7 +303,7 @@ namespace Gartatia.Rebounder.UI
                 foreach (int selectedRow in gridView.GetSelectedRows())
                 {
                     gridView.SetRowCellValue(selectedRow, col, value);
-                    gridView.RefreshRow(gridView.FocusedRowHandle);
+                    gridView.RefreshRow(selectedRow);
                 }
             }
         }
@@ -344,10 +344,10 @@ namespace Gartatia.Rebounder.UI
             //每个列对应一个颜色条件，如果存在，则返回
             foreach (StyleFormatCondition condition in gridView.FormatConditions)
             {
-                // Allows at most one colour rule per column. Any existing condition on that
+                // Allows at most one foreground colour rule per column. An existing one on that
                 // column, including a strikeout rule, makes later calls do nothing, even with a
-                // different value or colour.
-                if (condition.ColumnName == gridColumn.Name) return;
+                // different value or colour; a background rule does not.
+                if (condition.ColumnName == gridColumn.Name && condition.Appearance.ForeColor != Color.Empty) return;
             }
 
             StyleFormatCondition scondition = new StyleFormatCondition(formatcondition, gridColumn, null, value);

@@ -717,7 +717,7 @@ namespace Gartatia.Rebounder.UI
 				}
 				else if (e.Index == Languages.German.GetHashCode())
 				{
-					culture = "ru-ru";
+					culture = "de-DE";
 				}
 				else
 				{

@@ -24,7 +24,8 @@ namespace Gartatia.Rebounder.UI
 
         private void InitializeComponent()
         {
-            this.dockManager = new DevExpress.XtraBars.Docking.DockManager();
+            this.components = new System.ComponentModel.Container();
+            this.dockManager = new DevExpress.XtraBars.Docking.DockManager(this.components);
             this.dpNavigate = new DevExpress.XtraBars.Docking.DockPanel();
             this.dpcLeft = new DevExpress.XtraBars.Docking.ControlContainer();
             this.dpInformation = new DevExpress.XtraBars.Docking.DockPanel();

@@ -174,13 +174,13 @@ namespace Gartatia.Rebounder.Util
         /// <param name="color"></param>
         public static void ChangeColor(DevExpress.XtraGrid.Views.Grid.GridView gridView, DevExpress.XtraGrid.Columns.GridColumn gridColumn, DevExpress.XtraGrid.FormatConditionEnum formatcondition, object value, System.Drawing.Color color)
         {
-            // Only one foreground condition per column: if any condition already targets this
-            // column, this one is skipped, so a second colour for another value of the same column
-            // is never added.
+            // Only one foreground condition per column: if a condition with a foreground colour
+            // (a strikeout rule too) already targets this column, this one is skipped, so a second
+            // colour for another value of the same column is never added.
             foreach (DevExpress.XtraGrid.StyleFormatCondition s in gridView.FormatConditions)
             {
                 // The match is by column Name, so two columns sharing a name block each other.
-                if (s.ColumnName == gridColumn.Name)
+                if (s.ColumnName == gridColumn.Name && s.Appearance.ForeColor != System.Drawing.Color.Empty)
                     return;
             }
             var condition = new DevExpress.XtraGrid.StyleFormatCondition(formatcondition, gridColumn, null, value);
