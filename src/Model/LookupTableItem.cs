@@ -18,7 +18,7 @@ namespace Gartatia.Rebounder.Model
         [XmlIgnore]
         public string ItemValueLocalized
         {
-            get { return UIHelper.LoclalizeString(ItemValue); }
+            get { return UIHelper.LocalizeString(ItemValue); }
         }
     }
 }

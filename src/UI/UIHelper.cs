@@ -47,7 +47,7 @@ namespace Gartatia.Rebounder.UI
         {
             // The message is localized before it is logged, so the log records the text the user
             // saw. An unknown key is shown and logged as the key itself.
-            message = LoclalizeString(message);
+            message = LocalizeString(message);
             Logger.Log.Write(Gartatia.Util.Logger.Severity.Information, message);
             // The caption is always the product name, never a per-message title.
             return MessageBox.Show(message, Application.ProductName, button, icon);
@@ -108,7 +108,7 @@ namespace Gartatia.Rebounder.UI
         /// Set All Columns of RepositoryItemLookUpEdit invisiable except displayMemebr and valueMember
         /// </summary>
         /// <param name="riLookup"></param>
-        public static void SetVisiableColumns(RepositoryItemLookUpEdit riLookup)
+        public static void SetVisibleColumns(RepositoryItemLookUpEdit riLookup)
         {
             // Only hides columns already in Columns and never shows any. With no columns defined,
             // nothing changes.
@@ -125,7 +125,7 @@ namespace Gartatia.Rebounder.UI
         /// Set All Columns of RepositoryItemLookUpEdit invisiable except displayMemebr and valueMember
         /// </summary>
         /// <param name="riLookup"></param>
-        public static void SetVisiableColumns(LookUpEdit riLookup)
+        public static void SetVisibleColumns(LookUpEdit riLookup)
         {
             // PopulateColumns builds the column set from the bound data first, so this only works
             // once the data source is assigned.
@@ -144,7 +144,7 @@ namespace Gartatia.Rebounder.UI
         /// </summary>
         /// <param name="gridView"></param>
         /// <param name="type"></param>
-        public static void SetVisiableColumns(GridView gridView, Type type)
+        public static void SetVisibleColumns(GridView gridView, Type type)
         {
             // GetProperties also returns inherited public properties. The DeclaringType check
             // hides only the properties declared on type itself, so columns for base-class
@@ -184,7 +184,7 @@ namespace Gartatia.Rebounder.UI
         /// </summary>
         /// <param name="vGrid"></param>
         /// <param name="type"></param>
-        public static void SetVisiableColumns(VGridControl vGrid, Type type)
+        public static void SetVisibleColumns(VGridControl vGrid, Type type)
         {
             foreach (PropertyInfo pr in type.GetProperties())
             {
@@ -364,9 +364,9 @@ namespace Gartatia.Rebounder.UI
         /// <param name="gridColumn"></param>
         /// <param name="value"></param>
         /// <param name="color"></param>
-        public static void ChangeBackgroudColor(GridView gridView, GridColumn gridColumn, object value, Color color)
+        public static void ChangeBackgroundColor(GridView gridView, GridColumn gridColumn, object value, Color color)
         {
-            ChangeBackgroudColor(gridView, gridColumn, FormatConditionEnum.Equal, value, color);
+            ChangeBackgroundColor(gridView, gridColumn, FormatConditionEnum.Equal, value, color);
         }
 
         /// <summary>
@@ -377,7 +377,7 @@ namespace Gartatia.Rebounder.UI
         /// <param name="formatcondition">Operation condition</param>
         /// <param name="value">Compared value</param>
         /// <param name="color">Font Background Color</param>
-        public static void ChangeBackgroudColor(GridView gridView, GridColumn gridColumn, FormatConditionEnum formatcondition, object value, Color color)
+        public static void ChangeBackgroundColor(GridView gridView, GridColumn gridColumn, FormatConditionEnum formatcondition, object value, Color color)
         {
             // Unlike ChangeColor, there is no duplicate check here, so every call adds another
             // rule for the column.
@@ -509,7 +509,7 @@ namespace Gartatia.Rebounder.UI
         /// 通用语言消息本地化
         /// </summary>
         /// <param name="msgName"></param>
-        public static string LoclalizeString(string msgName)
+        public static string LocalizeString(string msgName)
         {
             string s = m_Resource.GetString(msgName);
             // An absent or empty resource falls back to the input, so plain text passed in is
@@ -614,7 +614,7 @@ namespace Gartatia.Rebounder.UI
         /// <param name="toolTip"></param>
         public static void SetToolTip(DevExpress.XtraBars.BarButtonItem bbi, string toolTip)
         {
-            toolTip = LoclalizeString(toolTip);
+            toolTip = LocalizeString(toolTip);
             // Each call builds a new tooltip that replaces any earlier SuperTip on the item. The
             // title is the localized text, or the key when none exists.
             DevExpress.Utils.SuperToolTip tip = new DevExpress.Utils.SuperToolTip();

@@ -14,7 +14,7 @@ namespace Gartatia.Rebounder.UI
             InitializeComponent();
             Assembly assembly = Assembly.GetExecutingAssembly();
             lblProduct.Text = Application.ProductName;
-            lblVersion.Text = UIHelper.LoclalizeString("Version:") + assembly.GetName().Version;
+            lblVersion.Text = UIHelper.LocalizeString("Version:") + assembly.GetName().Version;
             lblCopyright.Text = ((AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyCopyrightAttribute))).Copyright;
         }
 
@@ -51,7 +51,7 @@ namespace Gartatia.Rebounder.UI
             this.btnOK.Location = new System.Drawing.Point(233, 100);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 25);
-            this.btnOK.Text = UIHelper.LoclalizeString("OK");
+            this.btnOK.Text = UIHelper.LocalizeString("OK");
             // 
             // frmAbout
             // 
@@ -68,7 +68,7 @@ namespace Gartatia.Rebounder.UI
             this.MinimizeBox = false;
             this.Name = "frmAbout";
             this.ShowInTaskbar = false;
-            this.Text = UIHelper.LoclalizeString("About");
+            this.Text = UIHelper.LocalizeString("About");
             this.ResumeLayout(false);
         }
 

@@ -54,7 +54,7 @@ namespace Gartatia.Rebounder.UI
             }
             catch (Exception exp)
             {
-                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Error_Load") +"\n"+ exp.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LocalizeString("MSG_Error_Load") +"\n"+ exp.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Gartatia.Util.Logger.Logger.Log.Write(Severity.Error, exp.ToString());
             }
             finally
@@ -138,7 +138,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception exp)
             {
                 Gartatia.Util.Logger.Logger.Log.Write(Severity.Error, exp.ToString());
-                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Info_SaveFail") + exp.Message, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LocalizeString("MSG_Info_SaveFail") + exp.Message, MessageBoxIcon.Error);
             }
             finally
             {
@@ -167,7 +167,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception exp)
             {
                 Gartatia.Util.Logger.Logger.Log.Write(Severity.Error, exp.ToString());
-                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Info_SaveFail") + exp.Message, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LocalizeString("MSG_Info_SaveFail") + exp.Message, MessageBoxIcon.Error);
             }
             finally
             {
@@ -259,7 +259,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception exp)
             {
                 Gartatia.Util.Logger.Logger.Log.Write(Severity.Error, exp.ToString());
-                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Info_DeleteFail") + exp.Message, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LocalizeString("MSG_Info_DeleteFail") + exp.Message, MessageBoxIcon.Error);
             }
             finally
             {
@@ -304,7 +304,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception exp)
             {
                 Gartatia.Util.Logger.Logger.Log.Write(Severity.Error, exp.ToString());
-                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Error_ConnectFail") + exp.Message, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LocalizeString("MSG_Error_ConnectFail") + exp.Message, MessageBoxIcon.Error);
             }
             finally
             {
@@ -373,7 +373,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception exp)
             {
                 Gartatia.Util.Logger.Logger.Log.Write(Severity.Error, exp.ToString());
-                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Error_ImportFail") + exp.Message, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LocalizeString("MSG_Error_ImportFail") + exp.Message, MessageBoxIcon.Error);
             }
             finally
             {
@@ -396,7 +396,7 @@ namespace Gartatia.Rebounder.UI
             try
             {
                 PartTree newTree = new PartTree();
-                newTree.Name = UIHelper.LoclalizeString("New Part");
+                newTree.Name = UIHelper.LocalizeString("New Part");
 
                 if (GlobalVariables.CurrentProject.Id > 0)
                     newTree.ProjectId = GlobalVariables.CurrentProject.Id;
@@ -438,7 +438,7 @@ namespace Gartatia.Rebounder.UI
                 }
                 
                 
-                Gartatia.Util.Logger.Logger.Log.Write(Gartatia.Util.Logger.Severity.Information, UIHelper.LoclalizeString("MSG_Info_AddPartSuccess"));
+                Gartatia.Util.Logger.Logger.Log.Write(Gartatia.Util.Logger.Severity.Information, UIHelper.LocalizeString("MSG_Info_AddPartSuccess"));
             }
             catch (Exception exp)
             {
@@ -553,7 +553,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception exp)
             {
                 Gartatia.Util.Logger.Logger.Log.Write(Severity.Error, exp.ToString());
-                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Error_ReadCurveFail") + exp.Message, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LocalizeString("MSG_Error_ReadCurveFail") + exp.Message, MessageBoxIcon.Error);
             }
             finally
             {
@@ -584,7 +584,7 @@ namespace Gartatia.Rebounder.UI
             catch (Exception exp)
             {
                 Gartatia.Util.Logger.Logger.Log.Write(Severity.Error, exp.ToString());
-                UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Error_WriteCurveFail") + exp.Message, MessageBoxIcon.Error);
+                UIHelper.ShowMessage(UIHelper.LocalizeString("MSG_Error_WriteCurveFail") + exp.Message, MessageBoxIcon.Error);
             }
             finally
             {
@@ -608,7 +608,7 @@ namespace Gartatia.Rebounder.UI
                     Cursor.Current = Cursors.WaitCursor;
                     
                     gvStrengthCurves.ExportToXls(dlgSave.FileName);
-                    Gartatia.Util.Logger.Logger.Log.Write(Gartatia.Util.Logger.Severity.Information,UIHelper.LoclalizeString("MSG_Info_ExportCurve")+dlgSave.FileName);
+                    Gartatia.Util.Logger.Logger.Log.Write(Gartatia.Util.Logger.Severity.Information,UIHelper.LocalizeString("MSG_Info_ExportCurve")+dlgSave.FileName);
                 }
             }
             catch (Exception exp)
@@ -672,7 +672,7 @@ namespace Gartatia.Rebounder.UI
                 // other errors are only logged.
                 if (exp.Message.Contains("Microsoft.Office.Interop.Excel"))
                 {
-                    UIHelper.ShowMessage(UIHelper.LoclalizeString("MSG_Error_Excel")+" \n"+ exp.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    UIHelper.ShowMessage(UIHelper.LocalizeString("MSG_Error_Excel")+" \n"+ exp.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             finally
@@ -851,8 +851,8 @@ namespace Gartatia.Rebounder.UI
 		{
             // The order here must follow the Languages enum values, which
             // bliLanguages_ListItemClick compares against.
-            bliLanguages.Strings.Add(UIHelper.LoclalizeString("Languages_en"));
-            bliLanguages.Strings.Add(UIHelper.LoclalizeString("Languages_zh_Hans"));
+            bliLanguages.Strings.Add(UIHelper.LocalizeString("Languages_en"));
+            bliLanguages.Strings.Add(UIHelper.LocalizeString("Languages_zh_Hans"));
             
 			LoadSkins(GlobalVariables.Config.SkinIndex);
 			InitControlProperty();
@@ -939,21 +939,21 @@ namespace Gartatia.Rebounder.UI
         }
         private void RefreshStatusBar()
         {
-            string connectionStatus = UIHelper.LoclalizeString("Disconnect");
+            string connectionStatus = UIHelper.LocalizeString("Disconnect");
 			// The status reads Connected only when the instrument reports a non-empty model.
-			if (GlobalVariables.CurrentInstrumentInfo != null && !string.IsNullOrEmpty(GlobalVariables.CurrentInstrumentInfo.InstrumentModel)) connectionStatus = UIHelper.LoclalizeString("Connected");
-            bsiConnectionStatus.Caption = UIHelper.LoclalizeString("Status:") + connectionStatus;
-            bsiInstrumentModel.Caption = UIHelper.LoclalizeString("Model:") +GlobalVariables.CurrentInstrumentInfo.InstrumentModel ;
-            bsiSerialNumber.Caption = UIHelper.LoclalizeString("Serial Number:") + GlobalVariables.CurrentInstrumentInfo.SerialNumber;
-            bsiPartCount.Caption = UIHelper.LoclalizeString("Part Count:") + GlobalVariables.CurrentInstrumentInfo.PartCount;
-            bsiFunction.Caption = UIHelper.LoclalizeString("Project:") + GlobalVariables.CurrentProject.Name;
+			if (GlobalVariables.CurrentInstrumentInfo != null && !string.IsNullOrEmpty(GlobalVariables.CurrentInstrumentInfo.InstrumentModel)) connectionStatus = UIHelper.LocalizeString("Connected");
+            bsiConnectionStatus.Caption = UIHelper.LocalizeString("Status:") + connectionStatus;
+            bsiInstrumentModel.Caption = UIHelper.LocalizeString("Model:") +GlobalVariables.CurrentInstrumentInfo.InstrumentModel ;
+            bsiSerialNumber.Caption = UIHelper.LocalizeString("Serial Number:") + GlobalVariables.CurrentInstrumentInfo.SerialNumber;
+            bsiPartCount.Caption = UIHelper.LocalizeString("Part Count:") + GlobalVariables.CurrentInstrumentInfo.PartCount;
+            bsiFunction.Caption = UIHelper.LocalizeString("Project:") + GlobalVariables.CurrentProject.Name;
             if (GlobalVariables.Config.IsStandardVersion)
             {
                 bsiCopyRight.Caption = string.Empty;
             }
             else
             {
-                bsiCopyRight.Caption = UIHelper.LoclalizeString("CopyRight: WelreTor");
+                bsiCopyRight.Caption = UIHelper.LocalizeString("CopyRight: WelreTor");
             }
 
         }
@@ -1014,7 +1014,7 @@ namespace Gartatia.Rebounder.UI
         {
             vgcProjects.DataSource = projects;
 
-            UIHelper.SetVisiableColumns(vgcProjects, typeof(Project));
+            UIHelper.SetVisibleColumns(vgcProjects, typeof(Project));
 			UIHelper.Localize(vgcProjects,Name);
         }
         
@@ -1089,7 +1089,7 @@ namespace Gartatia.Rebounder.UI
             // This must stay a BindingList<StrengthCurve>, because the read, write, import and
             // save handlers cast the DataSource back to that type.
             gcStrengthCurves.DataSource = UIHelper.ToBindingList<StrengthCurve>(curves);
-            UIHelper.SetVisiableColumns(gvStrengthCurves, typeof(StrengthCurve));
+            UIHelper.SetVisibleColumns(gvStrengthCurves, typeof(StrengthCurve));
             gvStrengthCurves.Columns.ColumnByFieldName("Rebound").OptionsColumn.AllowEdit = false;
             gvStrengthCurves.Columns.ColumnByFieldName("InstrumentModel").Visible = false;
             gvStrengthCurves.Columns.ColumnByFieldName("CurveType").Visible = false;
@@ -1173,7 +1173,7 @@ namespace Gartatia.Rebounder.UI
 			// here.
 			if (!tree.Measure.Linked) tree.Measure.Link();
             vgcItems.DataSource = UIHelper.ObjectToBindingList<Measure>(tree.Measure);
-            UIHelper.SetVisiableColumns(vgcItems, typeof(Measure));
+            UIHelper.SetVisibleColumns(vgcItems, typeof(Measure));
             UIHelper.Localize(vgcItems, Name);
             if(vgcItems.Rows.GetRowByFieldName("PartTreeID") != null)
             {
@@ -1183,22 +1183,22 @@ namespace Gartatia.Rebounder.UI
 				// keep the row hidden and bind it to the CurveType lookup.
 				if (tree.Measure.InstrumentModel == InstrumentModel.HT225D.ToString())
             {
-                vgcItems.Rows.GetRowByFieldName("CompressiveStrength").Properties.Caption = UIHelper.LoclalizeString("Compressive Strength");
-                vgcItems.Rows.GetRowByFieldName("StandardDeviation").Properties.Caption = UIHelper.LoclalizeString("Standard Deviation");
+                vgcItems.Rows.GetRowByFieldName("CompressiveStrength").Properties.Caption = UIHelper.LocalizeString("Compressive Strength");
+                vgcItems.Rows.GetRowByFieldName("StandardDeviation").Properties.Caption = UIHelper.LocalizeString("Standard Deviation");
                 vgcItems.Rows.GetRowByFieldName("MortarType").Visible = false;
                 BindingControlFactory.CreateBindingLookupTable(vgcItems, vgcItems.Rows.GetRowByFieldName("MortarType"), GlobalVariables.LookupTables.CurveType);
             }
 				else if (tree.Measure.InstrumentModel == InstrumentModel.HT20D.ToString())
             {
-                vgcItems.Rows.GetRowByFieldName("CompressiveStrength").Properties.Caption = UIHelper.LoclalizeString("Compressive Strength");
-                vgcItems.Rows.GetRowByFieldName("StandardDeviation").Properties.Caption = UIHelper.LoclalizeString("Standard Deviation");
+                vgcItems.Rows.GetRowByFieldName("CompressiveStrength").Properties.Caption = UIHelper.LocalizeString("Compressive Strength");
+                vgcItems.Rows.GetRowByFieldName("StandardDeviation").Properties.Caption = UIHelper.LocalizeString("Standard Deviation");
                 vgcItems.Rows.GetRowByFieldName("MortarType").Visible = true;
                 BindingControlFactory.CreateBindingLookupTable(vgcItems, vgcItems.Rows.GetRowByFieldName("MortarType"), GlobalVariables.LookupTables.MortarType);
             }
 				else if (tree.Measure.InstrumentModel == InstrumentModel.HT75W.ToString())
             {
-                vgcItems.Rows.GetRowByFieldName("CompressiveStrength").Properties.Caption = UIHelper.LoclalizeString("Compressive Strength");
-                vgcItems.Rows.GetRowByFieldName("StandardDeviation").Properties.Caption = UIHelper.LoclalizeString("Standard Deviation");
+                vgcItems.Rows.GetRowByFieldName("CompressiveStrength").Properties.Caption = UIHelper.LocalizeString("Compressive Strength");
+                vgcItems.Rows.GetRowByFieldName("StandardDeviation").Properties.Caption = UIHelper.LocalizeString("Standard Deviation");
                 vgcItems.Rows.GetRowByFieldName("MortarType").Visible = false;
                 BindingControlFactory.CreateBindingLookupTable(vgcItems, vgcItems.Rows.GetRowByFieldName("MortarType"), GlobalVariables.LookupTables.CurveType);
                 
@@ -1206,8 +1206,8 @@ namespace Gartatia.Rebounder.UI
             else
             {
                 // Models not listed above show CompressiveStrength as an average grade.
-                vgcItems.Rows.GetRowByFieldName("CompressiveStrength").Properties.Caption = UIHelper.LoclalizeString("Avg Grade");
-                vgcItems.Rows.GetRowByFieldName("StandardDeviation").Properties.Caption = UIHelper.LoclalizeString("Standard Deviation");
+                vgcItems.Rows.GetRowByFieldName("CompressiveStrength").Properties.Caption = UIHelper.LocalizeString("Avg Grade");
+                vgcItems.Rows.GetRowByFieldName("StandardDeviation").Properties.Caption = UIHelper.LocalizeString("Standard Deviation");
                 vgcItems.Rows.GetRowByFieldName("MortarType").Visible = false;
                 BindingControlFactory.CreateBindingLookupTable(vgcItems, vgcItems.Rows.GetRowByFieldName("MortarType"), GlobalVariables.LookupTables.CurveType);
             }
@@ -1253,7 +1253,7 @@ namespace Gartatia.Rebounder.UI
         {
             
             gcRebounds.DataSource = UIHelper.ToBindingList<MeasureDetail>(measure.MeasureDetails);
-            UIHelper.SetVisiableColumns(gvRebounds, typeof(MeasureDetail));
+            UIHelper.SetVisibleColumns(gvRebounds, typeof(MeasureDetail));
             UIHelper.Localize(gvRebounds, Name);
             // Sorting and grouping are cleared on every rebind, because only the final else branch
             // sorts and groups by AreaId. Without this, that setup would carry over to other
@@ -1292,11 +1292,11 @@ namespace Gartatia.Rebounder.UI
 
 				if (measure.InstrumentModel == InstrumentModel.HT225D.ToString())
             {
-                gvRebounds.Columns.ColumnByFieldName("PouringSurface").Caption = UIHelper.LoclalizeString("Pouring Surface");
-                gvRebounds.Columns.ColumnByFieldName("ImpactAngle").Caption = UIHelper.LoclalizeString("Impact Angle");
-                gvRebounds.Columns.ColumnByFieldName("CarbonationDepth").Caption = UIHelper.LoclalizeString("Carbonation Depth");
-                gvRebounds.Columns.ColumnByFieldName("CompressiveStrength").Caption = UIHelper.LoclalizeString("Compressive Strength");
-                gvRebounds.Columns.ColumnByFieldName("Pump").Caption = UIHelper.LoclalizeString("Pump");
+                gvRebounds.Columns.ColumnByFieldName("PouringSurface").Caption = UIHelper.LocalizeString("Pouring Surface");
+                gvRebounds.Columns.ColumnByFieldName("ImpactAngle").Caption = UIHelper.LocalizeString("Impact Angle");
+                gvRebounds.Columns.ColumnByFieldName("CarbonationDepth").Caption = UIHelper.LocalizeString("Carbonation Depth");
+                gvRebounds.Columns.ColumnByFieldName("CompressiveStrength").Caption = UIHelper.LocalizeString("Compressive Strength");
+                gvRebounds.Columns.ColumnByFieldName("Pump").Caption = UIHelper.LocalizeString("Pump");
 
                 gvRebounds.Columns.ColumnByFieldName("ImpactAngle").Visible = true;
                 gvRebounds.Columns.ColumnByFieldName("CarbonationDepth").Visible = true;
@@ -1313,11 +1313,11 @@ namespace Gartatia.Rebounder.UI
             {
                 // For HT20D, the PouringSurface and ImpactAngle fields hold humidity factors, so
                 // they are captioned accordingly.
-                gvRebounds.Columns.ColumnByFieldName("PouringSurface").Caption = UIHelper.LoclalizeString("Strength humidity factor");
-                gvRebounds.Columns.ColumnByFieldName("ImpactAngle").Caption = UIHelper.LoclalizeString("Rebond humidity factor");
-                gvRebounds.Columns.ColumnByFieldName("CarbonationDepth").Caption = UIHelper.LoclalizeString("Carbonation Depth");
-                gvRebounds.Columns.ColumnByFieldName("CompressiveStrength").Caption = UIHelper.LoclalizeString("Compressive Strength");
-                gvRebounds.Columns.ColumnByFieldName("Pump").Caption = UIHelper.LoclalizeString("Pump");
+                gvRebounds.Columns.ColumnByFieldName("PouringSurface").Caption = UIHelper.LocalizeString("Strength humidity factor");
+                gvRebounds.Columns.ColumnByFieldName("ImpactAngle").Caption = UIHelper.LocalizeString("Rebond humidity factor");
+                gvRebounds.Columns.ColumnByFieldName("CarbonationDepth").Caption = UIHelper.LocalizeString("Carbonation Depth");
+                gvRebounds.Columns.ColumnByFieldName("CompressiveStrength").Caption = UIHelper.LocalizeString("Compressive Strength");
+                gvRebounds.Columns.ColumnByFieldName("Pump").Caption = UIHelper.LocalizeString("Pump");
 
                 gvRebounds.Columns.ColumnByFieldName("ImpactAngle").Visible = true;
                 gvRebounds.Columns.ColumnByFieldName("CarbonationDepth").Visible = true;
@@ -1337,7 +1337,7 @@ namespace Gartatia.Rebounder.UI
             {
                 // For HT75W, PouringSurface holds the brick type, and CarbonationDepth uses the
                 // PartGrade lookup while hidden.
-                gvRebounds.Columns.ColumnByFieldName("PouringSurface").Caption = UIHelper.LoclalizeString("Brick Type");
+                gvRebounds.Columns.ColumnByFieldName("PouringSurface").Caption = UIHelper.LocalizeString("Brick Type");
 
                 gvRebounds.Columns.ColumnByFieldName("ImpactAngle").Visible = false;
                 gvRebounds.Columns.ColumnByFieldName("CarbonationDepth").Visible = false;
@@ -1353,7 +1353,7 @@ namespace Gartatia.Rebounder.UI
             else
             {
 
-                gvRebounds.Columns.ColumnByFieldName("PouringSurface").Caption =  UIHelper.LoclalizeString("Brick Type");
+                gvRebounds.Columns.ColumnByFieldName("PouringSurface").Caption =  UIHelper.LocalizeString("Brick Type");
 
                 gvRebounds.Columns.ColumnByFieldName("ImpactAngle").Visible = false;
                 gvRebounds.Columns.ColumnByFieldName("CarbonationDepth").Visible = false;

@@ -58,7 +58,7 @@ namespace Gartatia.Rebounder.UI
             this.btnOK.Location = new System.Drawing.Point(112, 284);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 25);
-            this.btnOK.Text = UIHelper.LoclalizeString("OK");
+            this.btnOK.Text = UIHelper.LocalizeString("OK");
             // 
             // btnCancel
             // 
@@ -67,7 +67,7 @@ namespace Gartatia.Rebounder.UI
             this.btnCancel.Location = new System.Drawing.Point(193, 284);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 25);
-            this.btnCancel.Text = UIHelper.LoclalizeString("Cancel");
+            this.btnCancel.Text = UIHelper.LocalizeString("Cancel");
             // 
             // frmImportPart
             // 
@@ -82,7 +82,7 @@ namespace Gartatia.Rebounder.UI
             this.MinimizeBox = false;
             this.Name = "frmImportPart";
             this.ShowInTaskbar = false;
-            this.Text = UIHelper.LoclalizeString("Import Parts");
+            this.Text = UIHelper.LocalizeString("Import Parts");
             this.ResumeLayout(false);
         }
 

@@ -37,10 +37,10 @@ namespace Gartatia.Rebounder.Util
             // default placeholder.
             riLookup.NullText = "";
             // Columns are generated from the properties of the items in the data source, so this
-            // must follow the DataSource assignment; SetVisiableColumns then decides which of them
+            // must follow the DataSource assignment; SetVisibleColumns then decides which of them
             // stay shown.
             riLookup.PopulateColumns();
-            UIHelper.SetVisiableColumns(riLookup);
+            UIHelper.SetVisibleColumns(riLookup);
             return riLookup;
         }
 
@@ -63,7 +63,7 @@ namespace Gartatia.Rebounder.Util
 
             riLookup.NullText = "";
             riLookup.PopulateColumns();
-            UIHelper.SetVisiableColumns(riLookup);
+            UIHelper.SetVisibleColumns(riLookup);
             return riLookup;
         }
 
@@ -86,7 +86,7 @@ namespace Gartatia.Rebounder.Util
 
             riLookup.NullText = "";
             riLookup.PopulateColumns();
-            UIHelper.SetVisiableColumns(riLookup);
+            UIHelper.SetVisibleColumns(riLookup);
             return riLookup;
         }
 
@@ -224,7 +224,7 @@ namespace Gartatia.Rebounder.Util
             // on one list translates already-translated text again.
             foreach (LookupTableItem item in items)
             {
-                item.ItemValue = UIHelper.LoclalizeString(item.ItemValue);
+                item.ItemValue = UIHelper.LocalizeString(item.ItemValue);
             }
             return items;
         }
@@ -243,10 +243,10 @@ namespace Gartatia.Rebounder.Util
             lookupEdit.Properties.ValueMember = valueMember;
             lookupEdit.Properties.NullText = "";
 
-            // Populating the columns after setting DataSource gives SetVisiableColumns the full
+            // Populating the columns after setting DataSource gives SetVisibleColumns the full
             // column set to filter.
             lookupEdit.Properties.PopulateColumns();
-            UIHelper.SetVisiableColumns(lookupEdit);
+            UIHelper.SetVisibleColumns(lookupEdit);
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace Gartatia.Rebounder.Util
             // The editor is attached to the column before column visibility is adjusted, so the
             // column shows the configured editor.
             gridColumn.ColumnEdit = lookupEdit;
-            UIHelper.SetVisiableColumns(lookupEdit);
+            UIHelper.SetVisibleColumns(lookupEdit);
         }
 
         /// <summary>

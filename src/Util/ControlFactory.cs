@@ -195,9 +195,9 @@ namespace Gartatia.Rebounder.Util
         /// <param name="gridColumn"></param>
         /// <param name="value"></param>
         /// <param name="color"></param>
-        public static void ChangeBackgroudColor(DevExpress.XtraGrid.Views.Grid.GridView gridView, DevExpress.XtraGrid.Columns.GridColumn gridColumn, object value, System.Drawing.Color color)
+        public static void ChangeBackgroundColor(DevExpress.XtraGrid.Views.Grid.GridView gridView, DevExpress.XtraGrid.Columns.GridColumn gridColumn, object value, System.Drawing.Color color)
         {
-            ChangeBackgroudColor(gridView, gridColumn, DevExpress.XtraGrid.FormatConditionEnum.Equal, value, color);
+            ChangeBackgroundColor(gridView, gridColumn, DevExpress.XtraGrid.FormatConditionEnum.Equal, value, color);
         }
         /// <summary>
         /// 给列添加颜色样式
@@ -206,7 +206,7 @@ namespace Gartatia.Rebounder.Util
         /// <param name="gridColumn"></param>
         /// <param name="value"></param>
         /// <param name="color"></param>
-        public static void ChangeBackgroudColor(DevExpress.XtraGrid.Views.Grid.GridView gridView, DevExpress.XtraGrid.Columns.GridColumn gridColumn, DevExpress.XtraGrid.FormatConditionEnum formatcondition, object value, System.Drawing.Color color)
+        public static void ChangeBackgroundColor(DevExpress.XtraGrid.Views.Grid.GridView gridView, DevExpress.XtraGrid.Columns.GridColumn gridColumn, DevExpress.XtraGrid.FormatConditionEnum formatcondition, object value, System.Drawing.Color color)
         {
             // Unlike ChangeColor there is no duplicate check, so repeated calls stack conditions
             // on the same column and the last matching one may win.
@@ -434,7 +434,7 @@ namespace Gartatia.Rebounder.Util
         /// <param name="vGrid"></param>
         /// <param name="editorRow"></param>
         /// <returns></returns>
-        public static RepositoryItemTextEdit CreateTextEditWithPassowordChar(VGridControl vGrid, EditorRow editorRow)
+        public static RepositoryItemTextEdit CreateTextEditWithPasswordChar(VGridControl vGrid, EditorRow editorRow)
         {
             // Every password editor is named "riTextEdit", the same name the plain text editor
             // would get if given it.
@@ -449,7 +449,7 @@ namespace Gartatia.Rebounder.Util
         /// <param name="gridControl"></param>
         /// <param name="gridColumn"></param>
         /// <returns></returns>
-        public static RepositoryItemTextEdit CreateTextEditWithPassowordChar(DevExpress.XtraGrid.GridControl gridControl, DevExpress.XtraGrid.Columns.GridColumn gridColumn)
+        public static RepositoryItemTextEdit CreateTextEditWithPasswordChar(DevExpress.XtraGrid.GridControl gridControl, DevExpress.XtraGrid.Columns.GridColumn gridColumn)
         {
             var riTextEdit = CreateTextEdit(gridControl, gridColumn, "riTextEdit");
             riTextEdit.PasswordChar = '*';
