@@ -124,15 +124,15 @@ namespace Gartatia.Rebounder.UI
         /// <summary>
         /// Set All Columns of RepositoryItemLookUpEdit invisiable except displayMemebr and valueMember
         /// </summary>
-        /// <param name="riLookup"></param>
-        public static void SetVisibleColumns(LookUpEdit riLookup)
+        /// <param name="lookupEdit"></param>
+        public static void SetVisibleColumns(LookUpEdit lookupEdit)
         {
             // PopulateColumns builds the column set from the bound data first, so this only works
             // once the data source is assigned.
-            riLookup.Properties.PopulateColumns();
-            foreach (LookUpColumnInfo col in riLookup.Properties.Columns)
+            lookupEdit.Properties.PopulateColumns();
+            foreach (LookUpColumnInfo col in lookupEdit.Properties.Columns)
             {
-                if (col.FieldName != riLookup.Properties.DisplayMember && col.FieldName != riLookup.Properties.ValueMember)
+                if (col.FieldName != lookupEdit.Properties.DisplayMember && col.FieldName != lookupEdit.Properties.ValueMember)
                 {
                     col.Visible = false;
                 }
@@ -420,7 +420,7 @@ namespace Gartatia.Rebounder.UI
             // An empty or null list returns default(T), which is null for classes and 0 for
             // numbers. Callers cannot tell this apart from a real first element with that value.
             if (lists != null && lists.Count > 0)
-                return (T)lists[0];
+                return lists[0];
 
             return default(T);
         }
@@ -447,7 +447,7 @@ namespace Gartatia.Rebounder.UI
                 BindingList<T> lists = obj as BindingList<T>;
                 if (lists != null && lists.Count > 0)
                 {
-                    return (T)lists[0];
+                    return lists[0];
                 }
 
                 return default(T);

@@ -106,14 +106,12 @@ namespace Gartatia.Rebounder.Util
         /// </summary>
         /// <param name="vGrid"></param>
         /// <param name="editorRow"></param>
-        /// <param name="lookupControlName">控件名</param>
+        /// <param name="radioControlName">控件名</param>
         /// <returns></returns>
-        public static RepositoryItemRadioGroup CreateRiRadio(VGridControl vGrid, EditorRow editorRow, string lookupControlName)
+        public static RepositoryItemRadioGroup CreateRiRadio(VGridControl vGrid, EditorRow editorRow, string radioControlName)
         {
-            // The parameter keeps the name lookupControlName but is only used as the radio group's
-            // Name.
             var riRadio = new RepositoryItemRadioGroup();
-            riRadio.Name = lookupControlName;
+            riRadio.Name = radioControlName;
             vGrid.RepositoryItems.Add(riRadio);
             editorRow.Properties.RowEdit = riRadio;
             return riRadio;
@@ -123,12 +121,12 @@ namespace Gartatia.Rebounder.Util
         /// </summary>
         /// <param name="grid"></param>
         /// <param name="gridColumn"></param>
-        /// <param name="lookupControlName">控件名</param>
+        /// <param name="radioControlName">控件名</param>
         /// <returns></returns>
-        public static RepositoryItemRadioGroup CreateRiRadio(DevExpress.XtraGrid.GridControl grid, DevExpress.XtraGrid.Columns.GridColumn gridColumn, string lookupControlName)
+        public static RepositoryItemRadioGroup CreateRiRadio(DevExpress.XtraGrid.GridControl grid, DevExpress.XtraGrid.Columns.GridColumn gridColumn, string radioControlName)
         {
             var riRadio = new RepositoryItemRadioGroup();
-            riRadio.Name = lookupControlName;
+            riRadio.Name = radioControlName;
             grid.RepositoryItems.Add(riRadio);
             gridColumn.ColumnEdit = riRadio;
             return riRadio;
@@ -225,11 +223,11 @@ namespace Gartatia.Rebounder.Util
         /// <returns></returns>
         public static RepositoryItemTimeEdit CreateTimeEdit(DevExpress.XtraGrid.GridControl gridControl, DevExpress.XtraGrid.Columns.GridColumn gridColumn, string timeEditControlName)
         {
-            var TimeEdit = new RepositoryItemTimeEdit();
-            TimeEdit.Name = timeEditControlName;
-            gridControl.RepositoryItems.Add(TimeEdit);
-            gridColumn.ColumnEdit = TimeEdit;
-            return TimeEdit;
+            var riTimeEdit = new RepositoryItemTimeEdit();
+            riTimeEdit.Name = timeEditControlName;
+            gridControl.RepositoryItems.Add(riTimeEdit);
+            gridColumn.ColumnEdit = riTimeEdit;
+            return riTimeEdit;
         }
 
         /// <summary>
@@ -266,14 +264,12 @@ namespace Gartatia.Rebounder.Util
         /// </summary>
         /// <param name="vGrid"></param>
         /// <param name="editorRow"></param>
-        /// <param name="checkBoxControlName">控件名</param>
+        /// <param name="checkedComboBoxControlName">控件名</param>
         /// <returns></returns>
-        public static RepositoryItemCheckedComboBoxEdit CreateCheckedComboBox(VGridControl vGrid, EditorRow editorRow, string checkBoxControlName)
+        public static RepositoryItemCheckedComboBoxEdit CreateCheckedComboBox(VGridControl vGrid, EditorRow editorRow, string checkedComboBoxControlName)
         {
-            // The parameter name says check box but this builds a checked combo box, where the
-            // value holds the checked items.
             var ricb = new RepositoryItemCheckedComboBoxEdit();
-            ricb.Name = checkBoxControlName;
+            ricb.Name = checkedComboBoxControlName;
             vGrid.RepositoryItems.Add(ricb);
             editorRow.Properties.RowEdit = ricb;
 
@@ -285,12 +281,12 @@ namespace Gartatia.Rebounder.Util
         /// </summary>
         /// <param name="gridControl"></param>
         /// <param name="gridColumn"></param>
-        /// <param name="checkBoxControlName">控件名</param>
+        /// <param name="checkedComboBoxControlName">控件名</param>
         /// <returns></returns>
-        public static RepositoryItemCheckedComboBoxEdit CreateCheckedComboBox(DevExpress.XtraGrid.GridControl gridControl, DevExpress.XtraGrid.Columns.GridColumn gridColumn, string checkBoxControlName)
+        public static RepositoryItemCheckedComboBoxEdit CreateCheckedComboBox(DevExpress.XtraGrid.GridControl gridControl, DevExpress.XtraGrid.Columns.GridColumn gridColumn, string checkedComboBoxControlName)
         {
             var ricb = new RepositoryItemCheckedComboBoxEdit();
-            ricb.Name = checkBoxControlName;
+            ricb.Name = checkedComboBoxControlName;
             gridControl.RepositoryItems.Add(ricb);
             gridColumn.ColumnEdit = ricb;
 
@@ -369,12 +365,12 @@ namespace Gartatia.Rebounder.Util
         /// <returns></returns>
         public static RepositoryItemButtonEdit CreateButtonEdit(DevExpress.XtraGrid.GridControl gridControl, DevExpress.XtraGrid.Columns.GridColumn gridColumn, string buttonControlName)
         {
-            var ricb = new RepositoryItemButtonEdit();
-            ricb.Name = buttonControlName;
-            gridControl.RepositoryItems.Add(ricb);
-            gridColumn.ColumnEdit = ricb;
+            var riButtonEdit = new RepositoryItemButtonEdit();
+            riButtonEdit.Name = buttonControlName;
+            gridControl.RepositoryItems.Add(riButtonEdit);
+            gridColumn.ColumnEdit = riButtonEdit;
 
-            return ricb;
+            return riButtonEdit;
         }
         /// <summary>
         /// 创建 MRUEdit
