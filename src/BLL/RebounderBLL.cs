@@ -224,16 +224,16 @@ namespace Gartatia.Rebounder.BLL
                 // becomes "1.5". Values that are not numeric are left unchanged.
                 if (measure.InstrumentModel == InstrumentModel.HT20D.ToString())
                 {
-                    decimal? value = ToDecimal(detail.PouringSurface);
-                    if (value != null)
+                    decimal? pouringSurface = ToDecimal(detail.PouringSurface);
+                    if (pouringSurface != null)
                     {                        
-                        detail.PouringSurface = (value.Value / 100).ToString();
+                        detail.PouringSurface = (pouringSurface.Value / 100).ToString();
                     }
 
-                    decimal? value2 = ToDecimal(detail.ImpactAngle);
-                    if (value2 != null)
+                    decimal? impactAngle = ToDecimal(detail.ImpactAngle);
+                    if (impactAngle != null)
                     {
-                        detail.ImpactAngle = (value2.Value / 100).ToString();
+                        detail.ImpactAngle = (impactAngle.Value / 100).ToString();
                     }
                 }
             }
@@ -437,7 +437,7 @@ namespace Gartatia.Rebounder.BLL
         {
             // Instrument info is read through the current instance before a new one is created, so
             // the new instance does not carry out that read.
-            if (_instrument.CheckPoint())
+            if (_instrument.CheckPort())
             {
                 GlobalVariables.CurrentInstrumentInfo = _instrument.ReadInstrumentInfo();
                 _instrument = InstrumentFactory.CreateInstrument();
@@ -676,7 +676,7 @@ namespace Gartatia.Rebounder.BLL
                 }
             }
 
-            CultureInfo tempCI = Thread.CurrentThread.CurrentCulture;
+            CultureInfo originalCulture = Thread.CurrentThread.CurrentCulture;
             // The culture is switched to en-US for the Excel calls and always restored in finally,
             // including when an exception is rethrown.
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
@@ -727,7 +727,7 @@ namespace Gartatia.Rebounder.BLL
             }
             finally
             {
-                Thread.CurrentThread.CurrentCulture = tempCI;
+                Thread.CurrentThread.CurrentCulture = originalCulture;
             }
         }
 

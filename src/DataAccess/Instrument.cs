@@ -18,7 +18,7 @@ namespace Gartatia.Rebounder.DataAccess
         /// <summary>
         /// Receives the first row index of a pair and the raw 16-character reply.
         /// </summary>
-        public delegate void ReadCurveDelegate(int addressNumber, string receiveMessage);
+        public delegate void ReadCurveDelegate(int index, string receiveMessage);
         /// <summary>
         /// Given the first row index of a pair, returns the hex text for two rows.
         /// </summary>
@@ -31,7 +31,7 @@ namespace Gartatia.Rebounder.DataAccess
         }
 
 
-        public int HexMultip { get; set; }
+        public int HexMultiplier { get; set; }
 
         public int CurveColumnNumber { get; set; }
         public int CurveRowCount { get; set; }
@@ -64,7 +64,7 @@ namespace Gartatia.Rebounder.DataAccess
         /// <summary>
         /// Check instrument communication.
         /// </summary>
-        public bool CheckPoint()
+        public bool CheckPort()
         {
             return _port.CheckPort();
         }
@@ -77,11 +77,11 @@ namespace Gartatia.Rebounder.DataAccess
         {
             InstrumentInfo instrumentInfo = new InstrumentInfo();
 
-            string instruments = _port.Query("R\n");
+            string response = _port.Query("R\n");
 
-            if (!string.IsNullOrEmpty(instruments) && instruments.Length==instrumentInfo.Length)
+            if (!string.IsNullOrEmpty(response) && response.Length==instrumentInfo.Length)
             {
-                instrumentInfo = BaseHelper.ParseFixedLengthString<InstrumentInfo>(instruments);
+                instrumentInfo = BaseHelper.ParseFixedLengthString<InstrumentInfo>(response);
 
                 if (instrumentInfo != null && instrumentInfo.InstrumentModel != null)
                 {
@@ -137,14 +137,13 @@ namespace Gartatia.Rebounder.DataAccess
         /// <summary>
         /// Selects the column with Q01, then reads it two rows at a time with Q04.
         /// </summary>
-        public void ReadCurveLine(ReadCurveDelegate ReadCurveDelegate, int columnNumber)
+        public void ReadCurveLine(ReadCurveDelegate readRows, int columnNumber)
         {
-            string dataString1 = "Q01" + ToHex(Convert.ToDecimal(columnNumber)) + ToHex(0) + ToHex(0) + "\n";
-            string dataString2;
-            string monitorRecieveMessage = "";
-            monitorRecieveMessage = _port.Query(dataString1);
-            if (!string.IsNullOrEmpty(monitorRecieveMessage)
-                && monitorRecieveMessage.Contains("Q01"))
+            string selectCommand = "Q01" + ToHex(columnNumber) + ToHex(0) + ToHex(0) + "\n";
+            string readCommand;
+            string response = _port.Query(selectCommand);
+            if (!string.IsNullOrEmpty(response)
+                && response.Contains("Q01"))
             {
                 // Steps by two because each reply carries two rows: with 256 rows this makes 128
                 // queries for rows 0 to 254 paired with 1 to 255.
@@ -153,16 +152,16 @@ namespace Gartatia.Rebounder.DataAccess
 
                     // The address counts in 2-row units times two, so rows 4 and 5 are requested
                     // at address 8 = "0008".
-                    dataString2 = "Q04" + ToHex(i * 2) + ToHex(0) + ToHex(0) + "\n";
+                    readCommand = "Q04" + ToHex(i * 2) + ToHex(0) + ToHex(0) + "\n";
 
-                    monitorRecieveMessage = _port.Query(dataString2);
+                    response = _port.Query(readCommand);
 
                     // Replies of any length other than 16 are skipped, leaving those rows
                     // unchanged.
-                    if (!string.IsNullOrEmpty(monitorRecieveMessage)
-                        && monitorRecieveMessage.Length == 16)
+                    if (!string.IsNullOrEmpty(response)
+                        && response.Length == 16)
                     {
-                        ReadCurveDelegate(i, monitorRecieveMessage);
+                        readRows(i, response);
                     }
                     if (ReadCurveComplete != null)
                     {
@@ -177,28 +176,26 @@ namespace Gartatia.Rebounder.DataAccess
         /// Selects the column with Q01, writes row pairs with Q03, then ends with Q02 for the same
         /// column.
         /// </summary>
-        public bool WriteCurve(WriteCurveDelegate WriteCurveDelegate, int columnNumber)
+        public bool WriteCurve(WriteCurveDelegate getRowsHex, int columnNumber)
         {
 
-            string dataString1 = "Q01" + ToHex(Convert.ToDecimal(columnNumber)) + ToHex(0) + ToHex(0) + "\n";
+            string command = "Q01" + ToHex(columnNumber) + ToHex(0) + ToHex(0) + "\n";
 
-            string monitorRecieveMessage = "";
-
-            monitorRecieveMessage = _port.Query(dataString1);
+            string response = _port.Query(command);
 
             // The column counts as written only when Q01, every row pair and Q02 are answered.
-            bool written = !string.IsNullOrEmpty(monitorRecieveMessage) && monitorRecieveMessage.Contains("Q01");
+            bool written = !string.IsNullOrEmpty(response) && response.Contains("Q01");
             if (written)
             {
                 for (int i = 0; i < CurveRowCount - 1; i += 2)
                 {
-                    var writeCurveHex = WriteCurveDelegate(i);
-                    dataString1 = "Q03" + ToHex(i * 2) + writeCurveHex + "\n";
+                    var writeCurveHex = getRowsHex(i);
+                    command = "Q03" + ToHex(i * 2) + writeCurveHex + "\n";
 
-                    monitorRecieveMessage = _port.Query(dataString1);
+                    response = _port.Query(command);
 
-                    written &= !string.IsNullOrEmpty(monitorRecieveMessage)
-                        && monitorRecieveMessage.Length == 16;
+                    written &= !string.IsNullOrEmpty(response)
+                        && response.Length == 16;
 
                     if (WriteCurveComplete != null)
                     {
@@ -206,11 +203,11 @@ namespace Gartatia.Rebounder.DataAccess
                     }
                 }
 
-                dataString1 = "Q02" + ToHex(columnNumber) + ToHex(0) + ToHex(0) + "\n";
+                command = "Q02" + ToHex(columnNumber) + ToHex(0) + ToHex(0) + "\n";
 
-                monitorRecieveMessage = _port.Query(dataString1);
+                response = _port.Query(command);
 
-                written &= !string.IsNullOrEmpty(monitorRecieveMessage) && monitorRecieveMessage.Contains("Q02");
+                written &= !string.IsNullOrEmpty(response) && response.Contains("Q02");
             }
 
             return written;

@@ -16,7 +16,7 @@ namespace Gartatia.Rebounder.DataAccess
         {
             // Curve values travel as integers scaled by ten, so one decimal place survives the
             // round trip.
-            HexMultip = 10;
+            HexMultiplier = 10;
             // This is the first column number used by WriteCurve, which advances it once per
             // column.
             CurveColumnNumber = 1;
@@ -35,9 +35,7 @@ namespace Gartatia.Rebounder.DataAccess
             // This instance supplies the expected fixed reply length before any response is
             // checked.
             InstrumentPartInfo20 instrumentPartInfo = new InstrumentPartInfo20();
-            string response = string.Empty;
-
-            response = _port.Query(partName);
+            string response = _port.Query(partName);
 
             // A reply of the wrong length is not parsed. The caller then gets the freshly
             // constructed InstrumentPartInfo20 with default values, not null.
@@ -69,9 +67,9 @@ namespace Gartatia.Rebounder.DataAccess
         {
             // Column numbers start at 1 and are advanced after each call, so the order of the
             // blocks below must match Curve1 to Curve19.
-            int readStartRowNumber = 1;
+            int columnNumber = 1;
             // The table is padded to CurveRowCount rows first, because the delegates index
-            // curves[addressNumber + 1] directly and would go out of range on a shorter list. Rows
+            // curves[index + 1] directly and would go out of range on a shorter list. Rows
             // already present are kept and only overwritten column by column.
             if (curves.Count < CurveRowCount)
             {
@@ -81,122 +79,122 @@ namespace Gartatia.Rebounder.DataAccess
                 }
             }
             //曲线第1列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
              {
                  // Each reply carries two table rows: the four-character field at offset 7 is row
-                 // addressNumber and the one at offset 11 is the next row. Dividing by HexMultip
+                 // index and the one at offset 11 is the next row. Dividing by HexMultiplier
                  // undoes the device scaling, so a raw 235 becomes 23.5.
-                 curves[addressNumber].Curve1 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                 curves[addressNumber + 1].Curve1 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-             }), readStartRowNumber++);
+                 curves[index].Curve1 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                 curves[index + 1].Curve1 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+             }), columnNumber++);
             //曲线第2列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve2 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve2 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve2 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve2 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第3列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve3 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve3 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve3 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve3 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第4列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve4 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve4 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve4 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve4 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第5列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve5 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve5 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve5 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve5 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第6列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve6 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve6 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve6 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve6 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第7列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve7 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve7 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve7 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve7 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第8列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve8 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve8 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve8 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve8 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第9列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve9 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve9 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve9 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve9 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第10列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve10 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve10 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve10 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve10 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第11列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve11 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve11 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve11 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve11 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第12列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve12 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve12 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve12 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve12 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第13列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve13 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve13 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve13 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve13 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第14列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve14 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve14 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve14 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve14 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第15列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve15 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve15 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve15 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve15 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第16列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve16 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve16 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve16 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve16 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第17列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve17 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve17 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve17 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve17 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第18列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve18 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve18 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve18 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve18 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             //曲线第19列
-            ReadCurveLine(new ReadCurveDelegate(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(new ReadCurveDelegate(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve19 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve19 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }), readStartRowNumber++);
+                curves[index].Curve19 = ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve19 = ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }), columnNumber++);
             // The list passed in is also filled in place, so the caller's own collection already
             // holds the read values.
             return UIHelper.ToBindingList<StrengthCurve>(curves);
@@ -322,9 +320,9 @@ namespace Gartatia.Rebounder.DataAccess
                 input = 0;
             }
 
-            // The value is scaled by HexMultip before conversion, so 23.5 goes to ToHex as 235.
+            // The value is scaled by HexMultiplier before conversion, so 23.5 goes to ToHex as 235.
             // This mirrors the division in ReadCurve.
-            return ToHex(input.Value * HexMultip);
+            return ToHex(input.Value * HexMultiplier);
         }
     }
 }

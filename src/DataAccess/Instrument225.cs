@@ -19,7 +19,7 @@ namespace Gartatia.Rebounder.DataAccess
         {
             // Curve values travel as integers scaled by 10, so one decimal place survives, e.g.
             // 35.2 is sent as 352 = "0160".
-            this.HexMultip = 10;
+            this.HexMultiplier = 10;
             // Only a default; ReadCurve and WriteCurve overwrite it from the curve type before
             // use.
             this.CurveColumnNumber = 26;
@@ -89,75 +89,75 @@ namespace Gartatia.Rebounder.DataAccess
 
             // Each call reads one device column; the post-increment moves to the next column, so
             // the order of these calls fixes which column lands in which Curve property.
-            ReadCurveLine((addressNumber, receiveMessage) =>
+            ReadCurveLine((index, receiveMessage) =>
             {
                 // A 16-character reply carries two 4-digit hex values at offsets 7 and 11, for
-                // rows addressNumber and addressNumber + 1.
-                curves[addressNumber].Curve1 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve1 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
+                // rows index and index + 1.
+                curves[index].Curve1 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve1 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
             }, CurveColumnNumber++);
 
-            ReadCurveLine((addressNumber, receiveMessage) =>
+            ReadCurveLine((index, receiveMessage) =>
             {
-                curves[addressNumber].Curve2 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve2 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
+                curves[index].Curve2 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve2 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
             }, CurveColumnNumber++);
-            ReadCurveLine((addressNumber, receiveMessage) =>
+            ReadCurveLine((index, receiveMessage) =>
             {
-                curves[addressNumber].Curve3 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve3 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
+                curves[index].Curve3 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve3 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
             }, CurveColumnNumber++);
-            ReadCurveLine((addressNumber, receiveMessage) =>
+            ReadCurveLine((index, receiveMessage) =>
             {
-                curves[addressNumber].Curve4 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve4 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
+                curves[index].Curve4 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve4 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
             }, CurveColumnNumber++);
-            ReadCurveLine((addressNumber, receiveMessage) =>
+            ReadCurveLine((index, receiveMessage) =>
             {
-                curves[addressNumber].Curve5 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve5 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
+                curves[index].Curve5 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve5 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
             }, CurveColumnNumber++);
-            ReadCurveLine((addressNumber, receiveMessage) =>
+            ReadCurveLine((index, receiveMessage) =>
             {
-                curves[addressNumber].Curve6 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve6 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
+                curves[index].Curve6 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve6 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
             }, CurveColumnNumber++);
-            ReadCurveLine((addressNumber, receiveMessage) =>
+            ReadCurveLine((index, receiveMessage) =>
             {
-                curves[addressNumber].Curve7 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve7 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
+                curves[index].Curve7 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve7 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
             }, CurveColumnNumber++);
-            ReadCurveLine((addressNumber, receiveMessage) =>
+            ReadCurveLine((index, receiveMessage) =>
             {
-                curves[addressNumber].Curve8 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve8 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
+                curves[index].Curve8 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve8 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
             }, CurveColumnNumber++);
-            ReadCurveLine((addressNumber, receiveMessage) =>
+            ReadCurveLine((index, receiveMessage) =>
             {
-                curves[addressNumber].Curve9 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve9 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
-            }, CurveColumnNumber++);
-
-            ReadCurveLine((addressNumber, receiveMessage) =>
-            {
-                curves[addressNumber].Curve10 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve10 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
+                curves[index].Curve9 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve9 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
             }, CurveColumnNumber++);
 
-            ReadCurveLine((addressNumber, receiveMessage) =>
+            ReadCurveLine((index, receiveMessage) =>
             {
-                curves[addressNumber].Curve11 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve11 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
+                curves[index].Curve10 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve10 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
             }, CurveColumnNumber++);
-            ReadCurveLine((addressNumber, receiveMessage) =>
+
+            ReadCurveLine((index, receiveMessage) =>
             {
-                curves[addressNumber].Curve12 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve12 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
+                curves[index].Curve11 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve11 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
             }, CurveColumnNumber++);
-            ReadCurveLine((addressNumber, receiveMessage) =>
+            ReadCurveLine((index, receiveMessage) =>
             {
-                curves[addressNumber].Curve13 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip;
-                curves[addressNumber + 1].Curve13 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip;
+                curves[index].Curve12 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve12 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
+            }, CurveColumnNumber++);
+            ReadCurveLine((index, receiveMessage) =>
+            {
+                curves[index].Curve13 = Instrument.ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier;
+                curves[index + 1].Curve13 = Instrument.ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier;
             }, CurveColumnNumber++);
 
             // Called on every successful path so the caller gets a binding list for the grid.
@@ -174,7 +174,7 @@ namespace Gartatia.Rebounder.DataAccess
         {
             if (curveType != null && curveType >= 0)
             {
-                return curveType.Value * 13;
+                return curveType.Value * CurveColumnCount;
             }
             else
             {
@@ -290,7 +290,7 @@ namespace Gartatia.Rebounder.DataAccess
         {
             input = input ?? 0;
 
-            return Instrument.ToHex(input.Value * HexMultip);
+            return Instrument.ToHex(input.Value * HexMultiplier);
         }
 
     }

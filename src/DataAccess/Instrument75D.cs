@@ -17,7 +17,7 @@ namespace Gartatia.Rebounder.DataAccess
     {
         public Instrument75D()
         {
-            this.HexMultip = 100;
+            this.HexMultiplier = 100;
             CurveColumnNumber = 1;
             CurveRowCount = 251;
             CurveColumnCount = 6;
@@ -59,7 +59,7 @@ namespace Gartatia.Rebounder.DataAccess
         }
 
         /// <summary>
-        /// Pads the list to CurveRowCount rows so that indexing addressNumber + 1 stays in range,
+        /// Pads the list to CurveRowCount rows so that indexing index + 1 stays in range,
         /// then reads the six curves in column order.
         /// </summary>
         public override BindingList<StrengthCurve> ReadCurve(BindingList<StrengthCurve> curves, int? curveType)
@@ -77,57 +77,57 @@ namespace Gartatia.Rebounder.DataAccess
             #region Lines
 
             #region line 1
-            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(delegate(int index, string receiveMessage)
             {
                 // Two 4-digit hex fields at offsets 7 and 11 give consecutive rows; dividing by
                 // 100 turns 1234 into 12.34.
-                curves[addressNumber].Curve1 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
-                curves[addressNumber + 1].Curve1 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+                curves[index].Curve1 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier);
+                curves[index + 1].Curve1 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier);
 
             }, CurveColumnNumber++);
             #endregion
 
             #region line 2
-            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve2 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
-                curves[addressNumber + 1].Curve2 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+                curves[index].Curve2 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier);
+                curves[index + 1].Curve2 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier);
 
             }, CurveColumnNumber++);
             #endregion
 
             #region line 3
-            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve3 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
-                curves[addressNumber + 1].Curve3 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+                curves[index].Curve3 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier);
+                curves[index + 1].Curve3 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier);
 
             }, CurveColumnNumber++);
             #endregion
 
             #region line 4
-            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve4 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
-                curves[addressNumber + 1].Curve4 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+                curves[index].Curve4 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier);
+                curves[index + 1].Curve4 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier);
 
             }, CurveColumnNumber++);
             #endregion
 
             #region line 5
-            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve5 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
-                curves[addressNumber + 1].Curve5 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+                curves[index].Curve5 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier);
+                curves[index + 1].Curve5 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier);
 
             }, CurveColumnNumber++);
             #endregion
 
             #region line 6
-            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve6 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
-                curves[addressNumber + 1].Curve6 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+                curves[index].Curve6 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier);
+                curves[index + 1].Curve6 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier);
 
             }, CurveColumnNumber++);
             #endregion
@@ -191,12 +191,12 @@ namespace Gartatia.Rebounder.DataAccess
         }
 
         /// <summary>
-        /// A null cell is written as zero, and values are scaled by HexMultip before conversion.
+        /// A null cell is written as zero, and values are scaled by HexMultiplier before conversion.
         /// </summary>
         private string ConvertDecimalToHex(decimal? input)
         {
             input = input ?? 0;
-            return Instrument.ToHex(input * this.HexMultip);
+            return Instrument.ToHex(input * this.HexMultiplier);
 
         }
     }

@@ -17,7 +17,7 @@ namespace Gartatia.Rebounder.DataAccess
     {
         public Instrument75W()
         {
-            this.HexMultip = 100;
+            this.HexMultiplier = 100;
             CurveColumnNumber = 1;
             CurveRowCount = 251;
             CurveColumnCount = 6;
@@ -63,7 +63,7 @@ namespace Gartatia.Rebounder.DataAccess
 
         /// <summary>
         /// Fills each of the six curves from the device, two rows per reply, padding the list to
-        /// CurveRowCount rows first so the delegates can index up to addressNumber + 1.
+        /// CurveRowCount rows first so the delegates can index up to index + 1.
         /// </summary>
         public override BindingList<StrengthCurve> ReadCurve(BindingList<StrengthCurve> curves, int? curveType)
         {
@@ -83,63 +83,63 @@ namespace Gartatia.Rebounder.DataAccess
 
             #region line 1
 
-            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(delegate(int index, string receiveMessage)
             {
                 // Characters 7-10 and 11-14 of the reply hold two 4-digit hex values for
-                // consecutive rows; dividing by HexMultip restores the decimal, e.g. a value of
+                // consecutive rows; dividing by HexMultiplier restores the decimal, e.g. a value of
                 // 1234 becomes 12.34.
-                curves[addressNumber].Curve1 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
-                curves[addressNumber + 1].Curve1 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+                curves[index].Curve1 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier);
+                curves[index + 1].Curve1 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier);
             }, CurveColumnNumber++);
 
             #endregion line 1
 
             #region line 2
 
-            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve2 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
-                curves[addressNumber + 1].Curve2 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+                curves[index].Curve2 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier);
+                curves[index + 1].Curve2 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier);
             }, CurveColumnNumber++);
 
             #endregion line 2
 
             #region line 3
 
-            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve3 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
-                curves[addressNumber + 1].Curve3 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+                curves[index].Curve3 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier);
+                curves[index + 1].Curve3 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier);
             }, CurveColumnNumber++);
 
             #endregion line 3
 
             #region line 4
 
-            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve4 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
-                curves[addressNumber + 1].Curve4 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+                curves[index].Curve4 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier);
+                curves[index + 1].Curve4 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier);
             }, CurveColumnNumber++);
 
             #endregion line 4
 
             #region line 5
 
-            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve5 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
-                curves[addressNumber + 1].Curve5 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+                curves[index].Curve5 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier);
+                curves[index + 1].Curve5 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier);
             }, CurveColumnNumber++);
 
             #endregion line 5
 
             #region line 6
 
-            ReadCurveLine(delegate(int addressNumber, string receiveMessage)
+            ReadCurveLine(delegate(int index, string receiveMessage)
             {
-                curves[addressNumber].Curve6 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultip);
-                curves[addressNumber + 1].Curve6 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultip);
+                curves[index].Curve6 = (ToDecimal(receiveMessage.Substring(7, 4)) / HexMultiplier);
+                curves[index + 1].Curve6 = (ToDecimal(receiveMessage.Substring(11, 4)) / HexMultiplier);
             }, CurveColumnNumber++);
 
             #endregion line 6
@@ -220,13 +220,13 @@ namespace Gartatia.Rebounder.DataAccess
         }
 
         /// <summary>
-        /// Empty curve cells are sent as zero; a value is multiplied by HexMultip before hex
+        /// Empty curve cells are sent as zero; a value is multiplied by HexMultiplier before hex
         /// conversion, e.g. 12.34 becomes 1234.
         /// </summary>
         private string ConvertDecimalToHex(decimal? input)
         {
             input = input ?? 0;
-            return Instrument.ToHex(input * this.HexMultip);
+            return Instrument.ToHex(input * this.HexMultiplier);
 
         }
     }

@@ -78,9 +78,7 @@ namespace Gartatia.Rebounder.DataAccess
         {
             projectName = string.IsNullOrEmpty(projectName) ?"Project"+DateTime.Now.ToString("yyyyMMddHHmmss") : projectName;
 
-            string fileName = Path.Combine(GlobalVariables.ApplicationFolder, string.Format("Rebounder.{0}.xml", projectName));
-
-            return fileName;
+            return Path.Combine(GlobalVariables.ApplicationFolder, string.Format("Rebounder.{0}.xml", projectName));
         }
 
         /// <summary>
