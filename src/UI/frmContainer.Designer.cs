@@ -775,7 +775,7 @@ namespace Gartatia.Rebounder.UI
             // 
             resources.ApplyResources(this.vgcProjects, "vgcProjects");
             this.vgcProjects.Name = "vgcProjects";
-            this.vgcProjects.DoubleClick += new System.EventHandler(this.gvSystemSettings_DoubleClick);
+            this.vgcProjects.DoubleClick += new System.EventHandler(this.vgcProjects_DoubleClick);
             this.toolTip.SetToolTip(this.vgcProjects, resources.GetString("vgcProjects.ToolTip"));
             // 
             // tpRebound

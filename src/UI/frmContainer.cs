@@ -127,7 +127,7 @@ namespace Gartatia.Rebounder.UI
             {
                 // The project, curves and config are saved in that order. An exception stops the
                 // remaining steps.
-                GetObjectFromUI().Save();
+                GetProjectFromUI().Save();
 
                 //Save StrengthCurves
                 StrengthCurve.Save(GetCurvesFromUI());
@@ -150,7 +150,7 @@ namespace Gartatia.Rebounder.UI
             Cursor.Current = Cursors.WaitCursor;
             try
             {
-                Project project = GetObjectFromUI();
+                Project project = GetProjectFromUI();
                 dlgSave.Filter ="Xml File(*.xml)|";
                 dlgSave.DefaultExt = "xml";
                 // Proposes the last opened file if there is one, otherwise the project's default
@@ -351,23 +351,23 @@ namespace Gartatia.Rebounder.UI
                 // The button is disabled while the dialog and the import run, and re-enabled in
                 // the finally block.
                 tbiImport.Enabled = false;
-                Project project = GetObjectFromUI();
-                frmImportPart frmSelectProduct = new frmImportPart();
-                if (frmSelectProduct.ShowDialog() == DialogResult.OK)
+                Project project = GetProjectFromUI();
+                frmImportPart frmSelectParts = new frmImportPart();
+                if (frmSelectParts.ShowDialog() == DialogResult.OK)
                 {
                     // Cursor.Current is reset when the message loop runs during the modal dialog,
                     // so the wait cursor is set again here.
                     Cursor.Current = Cursors.WaitCursor;
-                    if (frmSelectProduct.SelectedParts != null && frmSelectProduct.SelectedParts.Count > 0)
+                    if (frmSelectParts.SelectedParts != null && frmSelectParts.SelectedParts.Count > 0)
                     {
-                        // The project comes from GetObjectFromUI, so unsaved edits and renumbered
+                        // The project comes from GetProjectFromUI, so unsaved edits and renumbered
                         // IDs are part of what the import extends.
-                        RebounderBLL.ImportParts(project, frmSelectProduct.SelectedParts, GetParentNodeId(project));
+                        RebounderBLL.ImportParts(project, frmSelectParts.SelectedParts, GetParentNodeId(project));
                     }
                     UIHelper.ShowMessage("MSG_Info_ImportSuccess");
                 }
                 // The tree is rebound even when the dialog is cancelled, so it reflects the
-                // renumbered IDs from GetObjectFromUI.
+                // renumbered IDs from GetProjectFromUI.
                 BindingPartTree(project);
             }
             catch (Exception exp)
@@ -385,7 +385,7 @@ namespace Gartatia.Rebounder.UI
         /// <summary>
         /// Double-clicking the project settings grid jumps to the rebound tab.
         /// </summary>
-        private void gvSystemSettings_DoubleClick(object sender, EventArgs e)
+        private void vgcProjects_DoubleClick(object sender, EventArgs e)
         {
             tcMain.SelectedTabPage = tpRebound;
         }
@@ -656,7 +656,7 @@ namespace Gartatia.Rebounder.UI
                 if (treParts.FocusedNode != null)
                 {
                     PartTree treeNode = treParts.GetDataRecordByNode(treParts.FocusedNode) as PartTree;
-                    Project project = GetObjectFromUI();
+                    Project project = GetProjectFromUI();
                     // Printing needs a focused node with a measure. The project is read from the
                     // UI, so unsaved edits are printed.
                     if (treeNode != null && treeNode.Measure != null)
@@ -1394,15 +1394,15 @@ namespace Gartatia.Rebounder.UI
         /// </summary>
         private List<string> GetColumnNames(GridView gridview)
         {
-            List<string> columnsNames = new List<string>();
+            List<string> columnNames = new List<string>();
             foreach (GridColumn column in gridview.Columns)
             {
                 if (column.Visible)
                 {
-                    columnsNames.Add(column.Caption);
+                    columnNames.Add(column.Caption);
                 }
             }
-            return columnsNames; 
+            return columnNames; 
         }
         private void ClearControl()
         {
@@ -1422,11 +1422,9 @@ namespace Gartatia.Rebounder.UI
             // Commits the active cell editor so the curve list passed to StrengthCurve.Save
             // includes the last edit.
             gvStrengthCurves.PostEditor();
-            List<StrengthCurve> curves = UIHelper.ToList<StrengthCurve>(gcStrengthCurves.DataSource as BindingList<StrengthCurve>);
-
-            return curves;
+            return UIHelper.ToList<StrengthCurve>(gcStrengthCurves.DataSource as BindingList<StrengthCurve>);
         }
-		private Project GetObjectFromUI()
+		private Project GetProjectFromUI()
         {
             // Every editor is posted first so pending edits reach the data sources before they are
             // read back.
@@ -1436,9 +1434,8 @@ namespace Gartatia.Rebounder.UI
             vgcItems.PostEditor();
             // The project object is read back from the vertical grid, and its PartTrees list is
             // replaced with the tree's contents.
-            Project project = UIHelper.BindingListToObject<Project>((object)vgcProjects.DataSource);
-            List<PartTree> treeList = GetPartTrees();
-            project.PartTrees = treeList;
+            Project project = UIHelper.BindingListToObject<Project>(vgcProjects.DataSource);
+            project.PartTrees = GetPartTrees();
             return project;
         }
         private List<PartTree> GetPartTrees()
@@ -1474,16 +1471,16 @@ namespace Gartatia.Rebounder.UI
             // running sequence across the whole subtree.
             if (parentNode.ParentNode == null)
                 currentId = 1;
-            PartTree ptTree = treParts.GetDataRecordByNode(parentNode) as PartTree;
-            ptTree.ID = (currentId++);
+            PartTree parentTree = treParts.GetDataRecordByNode(parentNode) as PartTree;
+            parentTree.ID = (currentId++);
             if (parentNode.HasChildren)
             {
                 foreach (TreeListNode node in parentNode.Nodes)
                 {
-                    PartTree t = treParts.GetDataRecordByNode(node) as PartTree;
+                    PartTree childTree = treParts.GetDataRecordByNode(node) as PartTree;
                     // The child's ParentID is taken from the parent's new ID before the recursion
                     // renumbers the child, so parent links stay consistent after renumbering.
-                    t.ParentID = ptTree.ID;
+                    childTree.ParentID = parentTree.ID;
                     ResetPartTreeIds(node);
                 }
             }
@@ -1552,7 +1549,7 @@ namespace Gartatia.Rebounder.UI
             trees.Add(newTree);
             return newTree.ID.Value;
         }
-        private void SaveFocusedProduct()
+        private void SaveFocusedProject()
         {
             vgcProjects.PostEditor();
         }

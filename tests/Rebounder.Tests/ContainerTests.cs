@@ -237,7 +237,7 @@ namespace Gartatia.Rebounder.Tests
 
             XtraTabControl tabs = F<XtraTabControl>("tcMain");
             tabs.SelectedTabPage = F<XtraTabPage>("tpSystemSetting");
-            TestSupport.Call(form, "gvSystemSettings_DoubleClick", F<VGridControl>("vgcProjects"), EventArgs.Empty);
+            TestSupport.Call(form, "vgcProjects_DoubleClick", F<VGridControl>("vgcProjects"), EventArgs.Empty);
             Assert.Same(F<XtraTabPage>("tpRebound"), tabs.SelectedTabPage);
         }
 
