@@ -29,7 +29,7 @@ using Xunit;
 namespace Gartatia.Rebounder.Tests
 {
     /// <summary>
-    /// The jobs of the main window, driven through the handlers its toolbar and menus call.
+    /// What the main window does, driven through the handlers its toolbar and menus call.
     /// </summary>
     public class ContainerTests : IDisposable
     {

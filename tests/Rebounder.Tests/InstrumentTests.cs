@@ -141,15 +141,15 @@ namespace Gartatia.Rebounder.Tests
 
         /// <summary>
         /// A full table for the model: cell (row, column) = (row * 7 + column * 13 + seed) mod 5000
-        /// in the model's smallest unit (1 / hexMultip).
+        /// in the model's smallest unit (1 / hexMultiplier).
         /// </summary>
-        private static BindingList<StrengthCurve> Table(int rows, int columns, int hexMultip, int seed = 0)
+        private static BindingList<StrengthCurve> Table(int rows, int columns, int hexMultiplier, int seed = 0)
         {
             BindingList<StrengthCurve> curves = new BindingList<StrengthCurve>();
             for (int r = 0; r < rows; r++)
             {
                 StrengthCurve curve = new StrengthCurve();
-                for (int c = 1; c <= columns; c++) Cell(curve, c, (decimal)((r * 7 + c * 13 + seed) % 5000) / hexMultip);
+                for (int c = 1; c <= columns; c++) Cell(curve, c, (decimal)((r * 7 + c * 13 + seed) % 5000) / hexMultiplier);
                 curves.Add(curve);
             }
             return curves;
@@ -173,11 +173,11 @@ namespace Gartatia.Rebounder.Tests
         [InlineData("HT20D", 256, 19, 10)]
         [InlineData("HT75D", 251, 6, 100)]
         [InlineData("HT75W", 251, 6, 100)]
-        public void Curves_written_and_read_twice_in_one_connection_keep_their_columns(string model, int rows, int columns, int hexMultip)
+        public void Curves_written_and_read_twice_in_one_connection_keep_their_columns(string model, int rows, int columns, int hexMultiplier)
         {
             Connect(model, "77000002", Ht20dParts);
             ProgressBarControl bar = new ProgressBarControl();
-            BindingList<StrengthCurve> first = Table(rows, columns, hexMultip), second = Table(rows, columns, hexMultip, 1);
+            BindingList<StrengthCurve> first = Table(rows, columns, hexMultiplier), second = Table(rows, columns, hexMultiplier, 1);
 
             Assert.True(RebounderBLL.WriteCurve(first, 0, bar));
             BindingList<StrengthCurve> read = RebounderBLL.ReadCurve(new BindingList<StrengthCurve>(), 0, bar);
